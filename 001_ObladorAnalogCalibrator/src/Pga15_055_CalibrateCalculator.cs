@@ -1,0 +1,74 @@
+namespace Oblador.AnalogCalibrator
+{
+    /// <summary>
+    /// Calculator for a proportional 0.4-2 V board where Vref follows the 3.3 V supply.
+    /// </summary>
+    public class Pga15_055_CalibrateCalculator : PGA309.PgaCalculatorBase, PGA309.ICalculator
+    {
+        #region Методы
+        public Pga15_055_CalibrateCalculator()
+            : base(false)
+        {
+            this.calcTempPointCalc = 17;
+
+            this.Rt = 499;
+
+            this.Vsa = 3.3;
+            // Vref is tied to the supply, so the zero window follows Vsa.
+            this.Vref = this.Vsa;
+            this.V0min = 0.4;
+            this.V0max = 2;
+            this.Vzmin = 0.11;
+            // The zero window is 0.11 to 3.18 V, kept clear of both rails.
+            this.Vzmax = this.Vsa - 0.12;
+
+            this.OUT0nom = 0.4;
+            this.OUTmnom = 2;
+            this.OUT0nomReal = 0.4;
+            this.OUTmnomReal = 2;
+            // The V0 window equals the output window: 1.6 / 1.6 = 1.
+            this.Kout = 1;// (OUTmnom - OUT0nom) / (Gout.V[l] - Gout.V[0]);
+            this.reg3DefaultValue = 0x00000000U; //0x0
+            this.reg4DefaultValue = 0x00007000U; //0x7000
+            this.reg6DefaultValue = 0x00002480U; //0x2480
+
+            this.DeviceType = BaseSensor_ns.DeviceType.PGA1505xx_055;
+
+            this.useLoopG0 = true;
+            // Proportional mode, shared with the other Vref = Vsa boards.
+            this.isProporc = true;
+            this.isCanNelin = true;
+
+
+            // G0 is the base-class field, not a lambda argument.
+            this.calcVz = ((Gf, Gpga, V0, dV0) => 0.001 * (1000 * this.V0min / (Gf * G0) - (dV0 + V0) * Gpga));
+
+
+
+            this.calcVzlin = ((Gf, Gpga, V0, dV0, Klin, Vexc) => 0.001 * (1000 * this.V0min / (Gf * G0) - (dV0 + V0) * (1 + Klin * this.V0min / Vexc) * Gpga));
+
+            this.calcGf = ((Gpga, G0, Vd) => 1000 * (this.V0max - this.V0min) / (Vd * G0 * Gpga));
+
+            this.calcGflin = ((Gpga, G0, Vd, dV0, V0, Klin, Vexc) => 1000 * (this.V0max - this.V0min) / (((Vd + V0 + dV0) * (1 + Klin * this.V0max / Vexc) - (V0 + dV0) * (1 + Klin * this.V0max / Vexc)) * G0 * Gpga));
+
+            // Vd = 10 gives 1600 / 9 ≈ 177.8.
+            this.calcGpgaG0 = (Vd => 1000 * (this.V0max - this.V0min) / (Vd * 0.9));
+
+            this.calcGpgaG0lin = ((Vd, V0, dV0, Klin, Vexc) => 1000 * (this.V0max - this.V0min) / (((Vd + V0 + dV0) * (1 + Klin * this.V0max / Vexc) - (V0 + dV0) * (1 + Klin * this.V0min / Vexc)) * 0.9));
+
+            // With Gf = 1 and G0 = 2: 1.6 / 8 = 0.2.
+            this.calcdVz = ((Gf, G0) => (this.V0max - this.V0min) / (4 * Gf * G0));
+        }
+        #endregion
+
+        public Oblador.Instrument.SensorPower PowerType
+        {
+            get { return Oblador.Instrument.SensorPower.Power1_2_5_3_3; }
+        }
+
+        public Oblador.Instrument.SensorOutputMode OutputMode
+        {
+            get { return Oblador.Instrument.SensorOutputMode.VoltageRatiometric; }
+        }
+    }
+}
