@@ -173,6 +173,18 @@ namespace BaseSensor_ns
         [Description("PKN")]
         PKN,
         [Description("Error")]
-        Error
+        Error,
+        [Description("DepthUMKI1Eco")]
+        DepthUMKI1Eco,
+        [Description("DepthUMKI2Eco")]
+        DepthUMKI2Eco,
+        [Description("DepthUMKI3Eco")]
+        DepthUMKI3Eco,
+        [Description("FepUMKI1")]
+        FepUMKI1,
+        [Description("FepUMKI2")]
+        FepUMKI2,
+        [Description("FepUMKI3")]
+        FepUMKI3
     }
 }

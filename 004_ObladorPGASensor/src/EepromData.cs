@@ -1630,7 +1630,7 @@ namespace Oblador.PGASensor
         decimal IMemory.Nelin { get { return Nelin; } set { Nelin = value; } }
         UInt16 IMemory.zeroCount { get { return zeroCount; } set { zeroCount = value; } }
         Int64 IMemory.date { get { return date; } set { date = value; } }
-        LogPoint[] IMemory.Log { get { return Log; } set { Log = value; } }
+        BaseSensor_ns.LogPoint[] IMemory.Log { get { return Log; } set { Log = value; } }
 
         UInt16 IMemory.readTIndexDAC() { return readTIndexDAC(); }
         UInt16 IMemory.readZeroDAC() { return readZeroDAC(); }

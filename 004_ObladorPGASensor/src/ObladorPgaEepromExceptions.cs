@@ -51,7 +51,7 @@ namespace Oblador.PGASensor
             get
             {
                 // Any type other than Register falls through to the temperature-point message.
-                if (Type == ChecksumType.Register)
+                if (Type == ChecksumType.Registers)
                 {
                     return "Ошибка контрольной суммы внутренних регистров";
                 }

@@ -9,7 +9,7 @@ namespace Pga900Sensor
     /// EEPROM operation throwing NotImplementedException, so a caller must not reach those members
     /// for this model.
     /// </summary>
-    public class Pga900Reader : BaseReader
+    public class Pga900Reader : BaseReader, IReader
     {
         #region IReader Members
         /// <summary>

@@ -8,7 +8,7 @@ namespace Pga900Sensor
     /// Maps ISensor onto BaseSensor's shared data and leaves the device-specific calibration and
     /// memory members throwing.
     /// </summary>
-    public class Pga900Sensor : BaseSensor
+    public class Pga900Sensor : BaseSensor, ISensor
     {
         public Pga900Sensor(int index) : base(index) { }
 
@@ -18,7 +18,8 @@ namespace Pga900Sensor
         /// Other code can tell this model apart by this value, and it has to agree with the
         /// startWith prefix.
         /// </summary>
-        public DeviceType deviceType { get { return DeviceType.PG900; } }
+        public DeviceType deviceType { get { return DeviceType.PGA900; } }
+        public bool useNelin { get; set; }
 
         public void resetData()
         {
