@@ -40,7 +40,7 @@ namespace Oblador.AnalogCalibrator
             reg4DefaultValue = 0x7000;
             reg6DefaultValue = 0x2480;
 
-            DeviceType = DeviceType.PGA309;
+            DeviceType = DeviceType.PGA309new;
             useLoopG0 = true;
             // isProporc is true only in this calculator.
             isProporc = true;

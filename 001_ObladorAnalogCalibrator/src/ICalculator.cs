@@ -1,5 +1,4 @@
 using BaseSensor_ns;
-using Oblador.Tools;
 using Oblador.Instrument;
 using System.Windows.Forms;
 

@@ -466,7 +466,7 @@ namespace Oblador.AnalogCalibrator {
         }
 
         public bool IsTypeError() {
-            return sWorker.currentDeviceType == BaseSensor_ns.DeviceType.Unknown;
+            return sWorker.currentDeviceType == BaseSensor_ns.DeviceType.Error;
         }
 
         private void SensorTypeChanged()
@@ -500,7 +500,7 @@ namespace Oblador.AnalogCalibrator {
                                 }
                                 catch (Exception exp) {
                                     MessageBox.Show(exp.Message);
-                                    sWorker.currentDeviceType = BaseSensor_ns.DeviceType.Unknown;
+                                    sWorker.currentDeviceType = BaseSensor_ns.DeviceType.Error;
                                 }
                             }, "Установка питания") == ProgressWorkResult.COMPLETED_WITH_ERROR) {
                     MessageBox.Show(View, pw.Error.Message);

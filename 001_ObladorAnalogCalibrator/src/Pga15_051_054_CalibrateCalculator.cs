@@ -4,7 +4,7 @@ namespace Oblador.AnalogCalibrator
     /// Calculator for a 0.4-2 V ratiometric board on 3.3 V with a 2.5 V reference, using fixed
     /// numeric constants.
     /// </summary>
-    public class Pga15_051_054_CalibrateCalculator : PGA309.PgaCalculatorBase, PGA309.ICalculator
+    public class Pga15_051_054_CalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga15_051_054_CalibrateCalculator()
@@ -29,11 +29,11 @@ namespace Oblador.AnalogCalibrator
             this.Kout = 0;
 
             // Unlike the 5 V boards, which use 0x100, this board's reg3 default is 0x300.
-            this.reg3DefaultValue = 0x00000300U; //0x300
-            this.reg4DefaultValue = 0x00007000U; //0x7000
-            this.reg6DefaultValue = 0x00002400U; //0x2400
+            this.reg3DefaultValue = 0x00000300; //0x300
+            this.reg4DefaultValue = 0x00007000; //0x7000
+            this.reg6DefaultValue = 0x00002400; //0x2400
 
-            this.DeviceType = BaseSensor_ns.DeviceType.PGA1505xx_051_054;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR15_051_054;
 
             // G0 is not used; every formula depends only on Gf, Gpga and Vd.
             this.useLoopG0 = false;

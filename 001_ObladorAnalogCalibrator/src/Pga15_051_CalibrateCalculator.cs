@@ -3,7 +3,7 @@ namespace Oblador.AnalogCalibrator
     /// <summary>
     /// Calculator for a 0.4-2 V board on 3.3 V whose V0 window is wider than its output range.
     /// </summary>
-    public class Pga15_051_CalibrateCalculator : PGA309.PgaCalculatorBase, PGA309.ICalculator
+    public class Pga15_051_CalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga15_051_CalibrateCalculator()
@@ -29,11 +29,11 @@ namespace Oblador.AnalogCalibrator
             this.Kout = 0.92707;// (OUTmnom - OUT0nom) / (Gout.V[l] - Gout.V[0]);
 
             // Shares reg3 = 0x300 with the other 2.5 V-reference board.
-            this.reg3DefaultValue = 0x00000300U; //0x300
-            this.reg4DefaultValue = 0x00007000U; //0x7000
-            this.reg6DefaultValue = 0x00002400U; //0x2400
+            this.reg3DefaultValue = 0x00000300; //0x300
+            this.reg4DefaultValue = 0x00007000; //0x7000
+            this.reg6DefaultValue = 0x00002400; //0x2400
 
-            this.DeviceType = BaseSensor_ns.DeviceType.PGA1505xx_051;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR15_051;
 
             this.useLoopG0 = true;
             this.isProporc = false;

@@ -4,7 +4,7 @@ namespace Oblador.AnalogCalibrator
     /// Calculator for a ratiometric 0.5-4.5 V board on a 5 V supply, using fixed numeric constants
     /// in place of V0-based formulas.
     /// </summary>
-    public class Pga15_052_054_CalibrateCalculator : PGA309.PgaCalculatorBase, PGA309.ICalculator
+    public class Pga15_052_054_CalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga15_052_054_CalibrateCalculator()
@@ -28,11 +28,11 @@ namespace Oblador.AnalogCalibrator
             this.OUTmnomReal = 4.5;
             this.Kout = 0;
 
-            this.reg3DefaultValue = 0x00000100U; //0x100
-            this.reg4DefaultValue = 0x00007000U; //0x7000
-            this.reg6DefaultValue = 0x00002400U; //0x2400
+            this.reg3DefaultValue = 0x00000100; //0x100
+            this.reg4DefaultValue = 0x00007000; //0x7000
+            this.reg6DefaultValue = 0x00002400; //0x2400
 
-            this.DeviceType = BaseSensor_ns.DeviceType.PGA1505xx_052_054;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR15_052_054;
 
             // useLoopG0 is false; G0 plays no part in any of the formulas below.
             this.useLoopG0 = false;

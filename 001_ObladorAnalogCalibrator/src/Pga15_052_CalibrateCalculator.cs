@@ -4,7 +4,7 @@ namespace Oblador.AnalogCalibrator
     /// Calculator for a 0.5-4.5 V ratiometric board whose V0 window extends beyond the nominal
     /// output range.
     /// </summary>
-    public class Pga15_052_CalibrateCalculator : PGA309.PgaCalculatorBase, PGA309.ICalculator
+    public class Pga15_052_CalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga15_052_CalibrateCalculator()
@@ -29,11 +29,11 @@ namespace Oblador.AnalogCalibrator
             // Output span over V0 span: 4 / 4.47373 ≈ 0.89411. Change it together with V0min and
             // V0max.
             this.Kout = 0.89411;
-            this.reg3DefaultValue = 0x00000100U; //0x100
-            this.reg4DefaultValue = 0x00007000U; //0x7000
-            this.reg6DefaultValue = 0x00002400U; //0x2400
+            this.reg3DefaultValue = 0x00000100; //0x100
+            this.reg4DefaultValue = 0x00007000; //0x7000
+            this.reg6DefaultValue = 0x00002400; //0x2400
 
-            this.DeviceType = BaseSensor_ns.DeviceType.PGA1505xx_052;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR15_052;
 
             this.useLoopG0 = true;
             this.isProporc = false;

@@ -3,7 +3,7 @@ namespace Oblador.AnalogCalibrator
     /// <summary>
     /// Calculator for a proportional 0.4-2 V board where Vref follows the 3.3 V supply.
     /// </summary>
-    public class Pga15_055_CalibrateCalculator : PGA309.PgaCalculatorBase, PGA309.ICalculator
+    public class Pga15_055_CalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga15_055_CalibrateCalculator()
@@ -28,11 +28,11 @@ namespace Oblador.AnalogCalibrator
             this.OUTmnomReal = 2;
             // The V0 window equals the output window: 1.6 / 1.6 = 1.
             this.Kout = 1;// (OUTmnom - OUT0nom) / (Gout.V[l] - Gout.V[0]);
-            this.reg3DefaultValue = 0x00000000U; //0x0
-            this.reg4DefaultValue = 0x00007000U; //0x7000
-            this.reg6DefaultValue = 0x00002480U; //0x2480
+            this.reg3DefaultValue = 0x00000000; //0x0
+            this.reg4DefaultValue = 0x00007000; //0x7000
+            this.reg6DefaultValue = 0x00002480; //0x2480
 
-            this.DeviceType = BaseSensor_ns.DeviceType.PGA1505xx_055;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR15_055;
 
             this.useLoopG0 = true;
             // Proportional mode, shared with the other Vref = Vsa boards.

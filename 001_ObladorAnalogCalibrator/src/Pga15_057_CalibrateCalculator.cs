@@ -3,7 +3,7 @@ namespace Oblador.AnalogCalibrator
     /// <summary>
     /// Calculator for a proportional 0.5-4.5 V board where Vref follows Vsa at 5 V.
     /// </summary>
-    public class Pga15_057_CalibrateCalculator : PGA309.PgaCalculatorBase, PGA309.ICalculator
+    public class Pga15_057_CalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga15_057_CalibrateCalculator()
@@ -29,11 +29,11 @@ namespace Oblador.AnalogCalibrator
             this.OUTmnomReal = 4.5;
             // The V0 window equals the output window, so the ratio is 4 / 4 = 1.
             this.Kout = 1;// (OUTmnom - OUT0nom) / (Gout.V[l] - Gout.V[0]);
-            this.reg3DefaultValue = 0x00000000U; //0x0
-            this.reg4DefaultValue = 0x00007000U; //0x7000
-            this.reg6DefaultValue = 0x00002480U; //0x2480
+            this.reg3DefaultValue = 0x00000000; //0x0
+            this.reg4DefaultValue = 0x00007000; //0x7000
+            this.reg6DefaultValue = 0x00002480; //0x2480
 
-            this.DeviceType = BaseSensor_ns.DeviceType.PGA1505xx_057;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR15_057;
 
             this.useLoopG0 = true;
             // isProporc is true here; on all the 4.096 V-reference boards it is false.

@@ -3,7 +3,7 @@ namespace Oblador.AnalogCalibrator
     /// <summary>
     /// Calculator for a proportional 3.3 V board whose V0 window is wider than its 0.4-2 V output.
     /// </summary>
-    public class Pga15_058_CalibrateCalculator : PGA309.PgaCalculatorBase, PGA309.ICalculator
+    public class Pga15_058_CalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga15_058_CalibrateCalculator()
@@ -28,11 +28,11 @@ namespace Oblador.AnalogCalibrator
             this.OUTmnomReal = 2;
             // Check: 1.6 / 1.69838 ≈ 0.94207. Keep it in step with V0min and V0max.
             this.Kout = 0.94207;// (OUTmnom - OUT0nom) / (Gout.V[l] - Gout.V[0]);
-            this.reg3DefaultValue = 0x00000000U; //0x0
-            this.reg4DefaultValue = 0x00007000U; //0x7000
-            this.reg6DefaultValue = 0x00002480U; //0x2480
+            this.reg3DefaultValue = 0x00000000; //0x0
+            this.reg4DefaultValue = 0x00007000; //0x7000
+            this.reg6DefaultValue = 0x00002480; //0x2480
 
-            this.DeviceType = BaseSensor_ns.DeviceType.PGA1505xx_058;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR15_058;
 
             this.useLoopG0 = true;
             this.isProporc = true;

@@ -4,7 +4,7 @@ namespace Oblador.AnalogCalibrator
     /// Calculator for the SG4250_10m board: a 4-20 mA loop with the nonlinearity option switched
     /// off.
     /// </summary>
-    public class Pga42011MCalibrateCalculator : PGA420.PgaCalculatorBase, PGA420.ICalculator
+    public class Pga42011MCalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga42011MCalibrateCalculator()
@@ -31,7 +31,7 @@ namespace Oblador.AnalogCalibrator
             this.reg4DefaultValue = (int)0x00007000U;	//0x7000
             this.reg6DefaultValue = (int)0x0000040AU;	//0x40A
 
-            this.DeviceType = BaseSensor_ns.DeviceType.SG4250_10m;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR;
 
             this.useLoopG0 = true;
             this.isProporc = false;

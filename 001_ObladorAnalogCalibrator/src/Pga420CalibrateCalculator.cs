@@ -4,7 +4,7 @@ namespace Oblador.AnalogCalibrator
     /// Calculator for the SG4250 board with a 4-20 mA current-loop output; the constructor only
     /// sets the parameters and formulas that the base class consumes.
     /// </summary>
-    public class Pga420CalibrateCalculator : PGA420.PgaCalculatorBase, PGA420.ICalculator
+    public class Pga420CalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga420CalibrateCalculator()
@@ -34,7 +34,7 @@ namespace Oblador.AnalogCalibrator
             this.reg4DefaultValue = (int)0x00007000U;	//0x7000
             this.reg6DefaultValue = (int)0x0000040AU;	//0x40A
 
-            this.DeviceType = BaseSensor_ns.DeviceType.SG4250;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR13;
 
             this.useLoopG0 = true;
             this.isProporc = false;

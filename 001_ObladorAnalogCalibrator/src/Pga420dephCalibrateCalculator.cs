@@ -4,7 +4,7 @@ namespace Oblador.AnalogCalibrator
     /// Calculator for the SG4250_deph board: a 4-20 mA loop with its own V0 window and the same
     /// formula set as the SG4250 board.
     /// </summary>
-    public class Pga420dephCalibrateCalculator : PGA420.PgaCalculatorBase, PGA420.ICalculator
+    public class Pga420dephCalibrateCalculator : PgaCalculatorBase, ICalculator
     {
         #region Методы
         public Pga420dephCalibrateCalculator()
@@ -31,7 +31,7 @@ namespace Oblador.AnalogCalibrator
             this.reg4DefaultValue = (int)0x00007000U;	//0x7000
             this.reg6DefaultValue = (int)0x0000040AU;	//0x40A
 
-            this.DeviceType = BaseSensor_ns.DeviceType.SG4250_deph;
+            this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR13_deph;
 
             this.useLoopG0 = true;
             this.isProporc = false;

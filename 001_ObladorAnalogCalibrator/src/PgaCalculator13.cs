@@ -49,7 +49,7 @@ namespace Oblador.AnalogCalibrator
             reg4DefaultValue = 2048;
             reg6DefaultValue = 9216;
 
-            DeviceType = DeviceType.PGA13_078_0545V;
+            DeviceType = DeviceType.OBLADOR13_078_0545V;
             // useLoopG0 and isCanNelin enable the linearised (*lin) formulas below.
             useLoopG0 = true;
             isProporc = false;
@@ -127,7 +127,7 @@ namespace Oblador.AnalogCalibrator
             reg4DefaultValue = 2048;
             reg6DefaultValue = 9216;
 
-            DeviceType = DeviceType.PGA13_078_15V;
+            DeviceType = DeviceType.OBLADOR13_078_15V;
             useLoopG0 = true;
             isProporc = false;
             isCanNelin = true;
@@ -194,7 +194,7 @@ namespace Oblador.AnalogCalibrator
             reg4DefaultValue = 2048;
             reg6DefaultValue = 9216;
 
-            DeviceType = DeviceType.PGA13_078_05V;
+            DeviceType = DeviceType.OBLADOR13_078_05V;
             useLoopG0 = true;
             isProporc = false;
             isCanNelin = true;
@@ -261,7 +261,7 @@ namespace Oblador.AnalogCalibrator
             reg4DefaultValue = 2048;
             reg6DefaultValue = 9216;
 
-            DeviceType = DeviceType.PGA13_078_16V;
+            DeviceType = DeviceType.OBLADOR13_078_16V;
             useLoopG0 = true;
             isProporc = false;
             isCanNelin = true;
@@ -329,7 +329,7 @@ namespace Oblador.AnalogCalibrator
             reg4DefaultValue = 2048;
             reg6DefaultValue = 9216;
 
-            DeviceType = DeviceType.PGA13_078_010V;
+            DeviceType = DeviceType.OBLADOR13_078_010V;
             useLoopG0 = true;
             isProporc = false;
             isCanNelin = true;
@@ -400,7 +400,7 @@ namespace Oblador.AnalogCalibrator
             reg4DefaultValue = 2048;
             reg6DefaultValue = 9280;
 
-            DeviceType = DeviceType.PGA13_0545V;
+            DeviceType = DeviceType.OBLADOR13_0545V;
             useLoopG0 = true;
             isProporc = false;
             isCanNelin = true;

@@ -194,9 +194,9 @@ namespace Oblador.AnalogCalibrator
             PGAout.Reg6.SetRegister(reg6DefaultValue);
             LOG.Info("Регистр 6 - 0x" + reg6DefaultValue.ToString("X4"));
 
-            LOG.Info("Первые испытания V0 - " + ArrayToString(from i in PGAout.FirstTestData select i.U0));
-            LOG.Info("Первые испытания Vm - " + ArrayToString(from i in PGAout.FirstTestData select i.Um));
-            LOG.Info("Первые испытания Rt - " + ArrayToString(from i in PGAout.FirstTestData select i.Rtp));
+            LOG.Info("Первые испытания V0 - " + ArrayToString(from i in PGAout.FirstTestData select (double)i.U0));
+            LOG.Info("Первые испытания Vm - " + ArrayToString(from i in PGAout.FirstTestData select (double)i.Um));
+            LOG.Info("Первые испытания Rt - " + ArrayToString(from i in PGAout.FirstTestData select (double)i.Rtp));
 
             double[] udsCurr = new double[3];
             double[] calc1 = new double[3];
@@ -550,7 +550,7 @@ namespace Oblador.AnalogCalibrator
         private double calcBits(Oblador.PGASensor.Registers.Register6 r6)
         {
             double ret = 0;
-            switch (r6.R)
+            switch ((Oblador.PGASensor.Registers.AdcPgaResolution)r6.R)
             {
                 case Oblador.PGASensor.Registers.AdcPgaResolution.Res10:
                     ret = r6.TEN ? 9 : 11;

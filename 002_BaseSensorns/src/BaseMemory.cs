@@ -185,6 +185,24 @@ namespace BaseSensor_ns
         [Description("FepUMKI2")]
         FepUMKI2,
         [Description("FepUMKI3")]
-        FepUMKI3
+        FepUMKI3,
+        [Description("PGA414")]
+        PGA414,
+        [Description("PGA415")]
+        PGA415,
+        [Description("PGA415TA")]
+        PGA415TA,
+        [Description("LVel")]
+        LVel,
+        [Description("PGA431")]
+        PGA431,
+        [Description("PGA440")]
+        PGA440,
+        [Description("PGA415031")]
+        PGA415031,
+        [Description("PGA415032")]
+        PGA415032,
+        [Description("PGA415033")]
+        PGA415033
     }
 }

@@ -5,6 +5,7 @@ namespace Oblador.AnalogCalibrator.Views
     using System.Linq;
     using System.Windows.Forms;
     using Oblador.PGASensor;
+    using Registers = Oblador.PGASensor.Registers;
 
     public partial class SeachLogForm : Form
     {
@@ -147,12 +148,10 @@ namespace Oblador.AnalogCalibrator.Views
                 stkK += " + " + (this.currentData.Reg2.GainDAC == this.firstData.Reg2.GainDAC ? (this.currentData.Reg2.GainDAC * 0.666666666666 / 65536 + 0.3333333333).ToString("F5") + " " : "<span style = 'color: red'>" + (this.currentData.Reg2.GainDAC * 0.666666666666 / 65536 + 0.3333333333).ToString("F5") + "</span>(" + (this.firstData.Reg2.GainDAC * 0.666666666666 / 65536 + 0.3333333333).ToString("F5") + ")");
                 stkK += " + " + (this.currentData.Reg4.G0 == this.firstData.Reg4.G0 ? this.currentData.Reg4.G0.ToString() + " " : "<span style = 'color: red'>" + this.currentData.Reg4.G0.ToString() + "</span>(" + this.firstData.Reg4.G0.ToString() + ")");
 
-                // The factor is read from the enum member names. The first character is dropped,
-                // and "_" becomes the current culture's decimal separator, because double.Parse
-                // reads the current culture. A name not in this form throws. When G0 is G1, the
+                // The factor is read from the enum members' Value attributes. When G0 is G1, the
                 // factor is 1 and GL is not used at all.
-                var k1 = (this.currentData.Reg2.GainDAC * 0.666666666666 / 65536 + 0.3333333333) * (this.currentData.Reg4.G0 == Registers.GO.G1 ? 1 : double.Parse(this.currentData.Reg4.G0.ToString().Substring(1).Replace("_", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)) * double.Parse(this.currentData.Reg4.GL.ToString().Substring(1).Replace("_", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)));
-                var k2 = (this.firstData.Reg2.GainDAC * 0.666666666666 / 65536 + 0.3333333333) * (this.firstData.Reg4.G0 == Registers.GO.G1 ? 1 : double.Parse(this.firstData.Reg4.G0.ToString().Substring(1).Replace("_", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)) * double.Parse(this.firstData.Reg4.GL.ToString().Substring(1).Replace("_", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator)));
+                var k1 = (this.currentData.Reg2.GainDAC * 0.666666666666 / 65536 + 0.3333333333) * (this.currentData.Reg4.G0 == Registers.GO.G1 ? 1 : Convert.ToDouble(Registers.EnumAttributeTools.GetValue(this.currentData.Reg4.G0)) * Convert.ToDouble(Registers.EnumAttributeTools.GetValue(this.currentData.Reg4.GL)));
+                var k2 = (this.firstData.Reg2.GainDAC * 0.666666666666 / 65536 + 0.3333333333) * (this.firstData.Reg4.G0 == Registers.GO.G1 ? 1 : Convert.ToDouble(Registers.EnumAttributeTools.GetValue(this.firstData.Reg4.G0)) * Convert.ToDouble(Registers.EnumAttributeTools.GetValue(this.firstData.Reg4.GL)));
                 // Total gains are compared to 0.001 but shown at F2. A small difference can
                 // therefore be marked red even though both numbers print the same.
                 stkK += " = " + (Math.Abs(k1 - k2) < 0.001 ? k1.ToString("F2") : "<span style = 'color: red'>" + k1.ToString("F2") + "</span>(" + k2.ToString("F2") + ")");
