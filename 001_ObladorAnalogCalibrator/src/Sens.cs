@@ -149,8 +149,8 @@ namespace Oblador.AnalogCalibrator
 
     }
 
-    class PgaSens : PgaSensor.PgaSensor, ISensor { public PgaSens(int index) : base(index) { } }
-    class Pga309Sens : PgaSensor.PgaSensor, ISensor { public Pga309Sens(int index) : base(index) { } }
+    class PgaSens : PgaSensor, ISensor { public PgaSens(int index) : base(index) { } }
+    class Pga309Sens : PgaSensor, ISensor { public Pga309Sens(int index) : base(index) { } }
     class Pga900Sens : Pga900Sensor.Pga900Sensor, ISensor { public Pga900Sens(int index) : base(index) { } }
     class PKNSens : PKN_fg4250Sensor, ISensor { public PKNSens(int index) : base(index) { } }
 }

@@ -248,7 +248,7 @@ namespace Oblador.AnalogCalibrator.Views
                               new LogPoint {Index = t4, ZeroAdjustmentDAC = v4, GainAdjustmentDAC = f4}
                           };
             // A new sensor is made for every click. The result is read back from its TempPoints.
-            var sensor = new PGASensor_ns.PgaSensor(1);
+            var sensor = new PgaSensor(1);
             sensor.Log = log;
             try
             {

@@ -142,7 +142,7 @@ namespace Oblador.AnalogCalibrator.Views
                 var koefScale = sensor.Reg3.EXS == EXS.x1 ? 0.83 : 0.52;
                 // Example with EXS x1, VRef 5, V0max 4.5, V0min 0.5 and nelin 0.5: 4*0.005*0.83*5
                 // = 0.083, divided by 4.0 - 0.05 = 3.95, gives kLin 0.02101.
-                double klin = 4*nelinPercent*koefScale*sensor.VRef/(calc.V0max - calc.V0min - 2*nelinPercent*(calc.V0max + calc.V0min));
+                double klin = 4*nelinPercent*koefScale*(double)sensor.VRef/(calc.V0max - calc.V0min - 2*nelinPercent*(calc.V0max + calc.V0min));
                 // Outside ±0.165, KLin keeps its previous value and the box turns red. A zero
                 // denominator gives infinity, which also lands here.
                 if (klin > 0.165 || klin < -0.165)
