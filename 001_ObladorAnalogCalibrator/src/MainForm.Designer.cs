@@ -201,7 +201,8 @@ namespace Oblador.AnalogCalibrator
             this.анализToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmiInfo,
             this.tsmiLogWork,
-            this.tsmiCalcTPoints});
+            this.tsmiCalcTPoints,
+            new System.Windows.Forms.ToolStripMenuItem("Чтение ЦАП", null, this.readerToolStripMenuItem_Click)});
             this.анализToolStripMenuItem.Name = "анализToolStripMenuItem";
             this.анализToolStripMenuItem.Size = new System.Drawing.Size(59, 20);
             this.анализToolStripMenuItem.Text = "Анализ";
