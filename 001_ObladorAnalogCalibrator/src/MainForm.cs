@@ -104,11 +104,11 @@ namespace Oblador.AnalogCalibrator
                 // bindings are cleared below, the typed text would be lost.
                 EndEdit();
                 dataGridView1.DataBindings.Clear();
-                // DataMember is set before DataSource so that the grid binds straight to the
-                // sensor's FirstTestData list rather than to the sensor object.
-                dataGridView1.DataMember = "FirstTestData";
+                // The grid binds straight to the sensor's FirstTestData list (Mono's grid takes
+                // only a list as its DataSource, not the sensor with a DataMember).
+                dataGridView1.DataMember = "";
 
-                dataGridView1.DataSource = value;
+                dataGridView1.DataSource = value.FirstTestData;
 
                 lbAbs.DataBindings.Clear();
                 lbAbs.DataBindings.Add("Text", value, "AbsString");
