@@ -26,11 +26,11 @@ namespace PgaCalibrator.Tests
         private readonly object presenter;
         private readonly Timer closer = new Timer { Interval = 100 };
 
-        public Calibrator(byte[] image = null, int sensors = 1)
+        public Calibrator(byte[] image = null, int sensors = 1, ushort tIndex = 0)
         {
             // The work log lives beside the program; in a test run that is the test host's folder.
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "base.sqlite"), Path.Combine(Application.StartupPath, "base.sqlite"), true);
-            Device = Pga309Device.Start(image);
+            Device = Pga309Device.Start(image, tIndex);
             Sets.Default.PgaPortName = Device.PortName;
             Sets.Default.ArmType = ArmType.Manual;
             Sets.Default.Emulator = false;
@@ -58,6 +58,8 @@ namespace PgaCalibrator.Tests
                 return (ManualARM)factory.GetMethod("GetArm").Invoke(null, new object[] { Form });
             }
         }
+
+        public LogWorker Log { get { return Form.getLogWorker(); } }
 
         public System.Data.DataTable Table
         {

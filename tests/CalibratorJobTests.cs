@@ -1,5 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Oblador.AnalogCalibrator;
 using BaseSensor_ns;
 using Oblador.PGASensor;
 using Xunit;
@@ -26,7 +30,7 @@ namespace PgaCalibrator.Tests
         }
 
         [Fact]
-        public void ReadFillsTheSensorAndTheGrid()
+        public void ReadFillsTheSensorTheGridAndTheWorkLog()
         {
             using (var app = new Calibrator(Image(123456)))
             {
@@ -36,6 +40,83 @@ namespace PgaCalibrator.Tests
                 Assert.Equal(123456u, app.Sensor.TpNumber);
                 Assert.Equal(3, app.Sensor.CoarseOffset);
                 Assert.Equal(123456u, app.Table.Rows[0]["numTP"]);
+                var logged = app.Log.getLastActions(1).Single();
+                Assert.Equal(work.ReadAll, logged.w);
+                Assert.Equal(123456, logged.tpNum);
+            }
+        }
+
+        [Fact]
+        public void WriteRefusesTpZeroAndWritesTheWholeImage()
+        {
+            using (var app = new Calibrator(sensors: 2))
+            {
+                Assert.Equal(2, app.Table.Rows.Count);
+                app.Answer = DialogResult.Ignore;
+                app.Form.WriteAll();
+                Assert.Contains("Нету номера ТП", app.Messages.First());
+
+                app.Sensor.TpNumber = 5555;
+                app.Sensor.Kkvz = 1999;
+                app.Messages.Clear();
+                app.Form.WriteAll();
+                app.Form.ReadAll(true);
+
+                Assert.Empty(app.Messages);
+                Assert.Equal(5555u, app.Sensor.TpNumber);
+                Assert.Equal(1999, app.Sensor.Kkvz);
+            }
+        }
+
+        [Fact]
+        public void ClearMemoryErasesTheChip()
+        {
+            using (var app = new Calibrator(Image(4242)))
+            {
+                app.Form.ReadAll(true);
+                app.Form.dataToZero();
+
+                Assert.Equal(0u, app.Sensor.TpNumber);
+                Assert.Equal(0u, app.Table.Rows[0]["numTP"]);
+                Assert.Equal(-1, app.Sensor.readNumTp());
+                Assert.Equal(0xFFFF, ((PgaSensor)app.Sensor).readkVz());
+            }
+        }
+
+        [Fact]
+        public void ResetZeroPutsTheFactoryZeroBack()
+        {
+            using (var app = new Calibrator(Image(4242)))
+            {
+                app.Form.ReadAll(true);
+                app.Answer = DialogResult.OK;
+                app.Form.ResetZero();
+
+                Assert.Contains("Восстановление нуля прошло успешно", app.Messages);
+                Assert.Equal(30000, ((PgaSensor)app.Sensor).readkVz());
+            }
+        }
+
+        [Fact]
+        public void OneReadShowsTheLiveRegisters()
+        {
+            using (var app = new Calibrator(Image(4242), tIndex: 1234))
+            {
+                Assert.Equal("1234  0  0", app.Call("View_oneReadClick"));
+            }
+        }
+
+        [Fact]
+        public void SensorTypeMustMatchTheReadImage()
+        {
+            using (var app = new Calibrator(Image(4242)))
+            {
+                app.Form.ReadAll(true);
+                var combo = (ToolStripComboBox)typeof(MainForm).GetField("tscbSensorType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app.Form);
+                combo.SelectedIndex = combo.Items.Cast<ICalculator>().ToList().FindIndex(c => c.deviceType == DeviceType.OBLADOR13);
+                Assert.True(app.Form.isCanCalcTempPoints());
+                combo.SelectedIndex = combo.Items.Cast<ICalculator>().ToList().FindIndex(c => c.deviceType == DeviceType.OBLADOR15_052);
+                Assert.False(app.Form.isCanCalcTempPoints());
             }
         }
     }
