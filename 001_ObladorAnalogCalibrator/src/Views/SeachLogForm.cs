@@ -54,9 +54,10 @@ namespace Oblador.AnalogCalibrator.Views
             // other than the reference.
             this.x = this.x.Where(dd => dd.id != id).ToList();
             this.dgvLog.DataSource = this.x;
-            // These names come from the columns generated from LogWorkData's members. A renamed
-            // member makes the indexer return null and throws here.
-            this.dgvLog.Columns["Id"].Visible = false;
+            // These names come from the columns generated from LogWorkData's members, in their
+            // case (Mono's indexer is case-sensitive). A renamed member makes the indexer return
+            // null and throws here.
+            this.dgvLog.Columns["id"].Visible = false;
             this.dgvLog.Columns["longDate"].Visible = false;
             this.dgvLog.Columns["dSens"].Visible = false;
             this.dgvLog.Columns["sensor"].Visible = false;
@@ -64,10 +65,10 @@ namespace Oblador.AnalogCalibrator.Views
             this.dgvLog.Columns["sg"].Visible = false;
             this.dgvLog.Columns["whoA"].Visible = false;
             this.dgvLog.Columns["tpNum"].Visible = false;
-            this.dgvLog.Columns["Date"].DisplayIndex = 0;
+            this.dgvLog.Columns["date"].DisplayIndex = 0;
             this.dgvLog.Columns["w"].DisplayIndex = 1;
             this.dgvLog.Columns["st"].DisplayIndex = 2;
-            this.dgvLog.Columns["Date"].Width = 90;
+            this.dgvLog.Columns["date"].Width = 90;
             this.dgvLog.Columns["st"].Width = 50;
             this.ShowData();
         }
