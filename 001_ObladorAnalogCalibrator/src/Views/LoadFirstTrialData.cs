@@ -33,29 +33,36 @@ namespace Oblador.AnalogCalibrator.Views
 
         private DataContext OpenDb()
         {
-            return new DataContext(Sets.Default.TpDataConnectionString);
+            return Oblador.SqlServer.LocalSqlServer.Open(Sets.Default.TpDataConnectionString);
+        }
+
+        /// <summary>
+        /// Fills trials with the sensor's first trials, newest first; returns what to tell the
+        /// operator when there are none.
+        /// </summary>
+        private string FindTrials()
+        {
+            using (var db = OpenDb())
+            {
+                var sensorIds = db.GetTable<SensorDb>().Where(s => s.Tp_Num == tpNumber).Select(s => s.ID).ToList();
+                if (sensorIds.Count == 0)
+                    return "Датчик с номером ТП " + tpNumber + " не найден в базе";
+                trials = (from t in db.GetTable<TrialDb>()
+                          join tl in db.GetTable<TrialLimitsDb>() on t.id_trial_limits equals tl.id_trial_limits
+                          join fl in db.GetTable<FirstTrialLimitDb>() on tl.id_first_trial_limit equals fl.id_first_trial_limit
+                          where sensorIds.Contains(t.id_sensor)
+                          orderby t.trial_date descending
+                          select t).ToList();
+            }
+            return trials.Count == 0 ? "У датчика с номером ТП " + tpNumber + " нет первых испытаний" : null;
         }
 
         private void LoadFirstTrialData_Shown(object sender, EventArgs e)
         {
+            string refusal;
             try
             {
-                using (var db = OpenDb())
-                {
-                    var sensorIds = db.GetTable<SensorDb>().Where(s => s.Tp_Num == tpNumber).Select(s => s.ID).ToList();
-                    if (sensorIds.Count == 0)
-                    {
-                        MessageBox.Show("Датчик с номером ТП " + tpNumber + " не найден в базе", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        Close();
-                        return;
-                    }
-                    trials = (from t in db.GetTable<TrialDb>()
-                              join tl in db.GetTable<TrialLimitsDb>() on t.id_trial_limits equals tl.id_trial_limits
-                              join fl in db.GetTable<FirstTrialLimitDb>() on tl.id_first_trial_limit equals fl.id_first_trial_limit
-                              where sensorIds.Contains(t.id_sensor)
-                              orderby t.trial_date descending
-                              select t).ToList();
-                }
+                refusal = FindTrials();
             }
             catch (Exception ex)
             {
@@ -63,9 +70,9 @@ namespace Oblador.AnalogCalibrator.Views
                 Close();
                 return;
             }
-            if (trials.Count == 0)
+            if (refusal != null)
             {
-                MessageBox.Show("У датчика с номером ТП " + tpNumber + " нет первых испытаний", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(refusal, "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();
                 return;
             }
