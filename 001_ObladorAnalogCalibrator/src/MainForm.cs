@@ -214,6 +214,8 @@ namespace Oblador.AnalogCalibrator
                     {
                         MessageBox.Show("Предыдущий протокол не был сохранен. ", "Внимание", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
+                    // F6 clicks without leaving the TP box, so a typed number goes into the sensor here.
+                    EndEdit();
                     LoadFromDb();
                     isSavedProtocol = false;
                     // Keeps a checked DV box across the load. The sensor's DV flag is cleared, and
@@ -243,6 +245,9 @@ namespace Oblador.AnalogCalibrator
                     UpdateSensorData();
                     EndEdit();
                     dataGridView1.Refresh();
+                    // The loaded rows are a new list and Pnommin/Pnommax new values, which the
+                    // sensor does not announce: binding it again shows them.
+                    Current = currentSensor;
                 };
 
             настройкаToolStripMenuItem.Click += (x, y) =>
