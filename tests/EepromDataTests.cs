@@ -116,12 +116,13 @@ namespace PgaCalibrator.Tests
         }
 
         [Fact]
-        public void GainIsChosenAsTheLargestStepNotOverTheWantedOne()
+        public void GainIsChosenAsTheSmallestStepNotUnderTheWantedOne()
         {
             var gl = GL.Set4;
-            Assert.Equal(32.0, ValueAttribute.SetEnumByValueMax(ref gl, 40));
-            Assert.Equal(GL.Set32, gl);
+            Assert.Equal(42.67, ValueAttribute.SetEnumByValueMax(ref gl, 40));
+            Assert.Equal(GL.Set42d67, gl);
             Assert.Equal(4.0, ValueAttribute.SetEnumByValueMax(ref gl, 1));
+            Assert.Equal(128.0, ValueAttribute.SetEnumByValueMax(ref gl, 500));
             var os = CoarseOffsetAdjust.V0;
             Assert.Equal(-3.0, ValueAttribute.SetEnumByValueMaxOne(ref os, -2.4));
         }

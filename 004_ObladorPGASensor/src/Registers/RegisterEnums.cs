@@ -157,14 +157,14 @@ namespace Oblador.PGASensor.Registers
         }
 
         /// <summary>
-        /// The item with the smallest key that is not negative (the largest value not over the
-        /// wanted one); when every key is negative, the item nearest to zero.
+        /// Of the items whose value is not less than the wanted one (key = wanted - value not
+        /// positive), the one nearest to it; when there is none, the item with the largest value.
         /// </summary>
         public static T MinItemMoreValue<T>(IEnumerable<T> items, Func<T, double> key)
         {
             var list = items.ToList();
-            var notNegative = list.Where(i => key(i) >= 0).ToList();
-            return notNegative.Count > 0 ? MinItem(notNegative, key) : list.OrderBy(key).Last();
+            var notLess = list.Where(i => key(i) <= 0).ToList();
+            return notLess.Count > 0 ? notLess.OrderBy(key).Last() : MinItem(list, key);
         }
     }
 }
