@@ -440,7 +440,9 @@ namespace CorrectZeroPGAU
         this.initSens();
         var currentSettings = this.getStateOfCD();
 
-        this.cbUp.SelectedIndex = currentSettings[0] ? 1 : 0;
+        // A port just opened has DTR low; the saved 12 V choice is offered again (with the
+        // warning) instead of being overwritten with 5 V by the change event.
+        this.cbUp.SelectedIndex = currentSettings[0] || Settings.Default.CurrentV == 12 ? 1 : 0;
         this.cbOutput.SelectedIndex = currentSettings[1] ? 1 : 0;
       }
       catch (Exception ex)

@@ -293,9 +293,10 @@ namespace CorrectZeroPGAU
                 sens.TempPoints[0].ZeroAdjustmentDAC = newZero;
                 // The candidate is stored first so that getZeros evaluates it.
                 var zeros = PgaCalculator.getZeros(sens);
-                // zeros[1] must stay between zeros[0] and zeros[2]. On failure the old DAC is
+                // zeros[1] must stay between zeros[0] and zeros[2], and a sum outside 0..65535,
+                // which the ushort cast wraps, is refused too. On failure the old DAC is
                 // restored before throwing, and nothing is written.
-                if (zeros[1] < zeros[0] || zeros[1] > zeros[2])
+                if (zeros[1] < zeros[0] || zeros[1] > zeros[2] || newZero != Math.Truncate(oldZero + sens.Kkvz * value))
                 {
                     sens.TempPoints[0].ZeroAdjustmentDAC = oldZero;
                     throw new ApplicationException("Корректировка не возможна: ноль выходит за допустимые пределы.");
