@@ -69,6 +69,21 @@ namespace PgaCalibrator.Tests
         }
 
         [Fact]
+        public void GroupModeActsOnEveryEnabledSensor()
+        {
+            using (var app = new Calibrator(Image(777), sensors: 3))
+            {
+                var form = typeof(MainForm);
+                app.Call("SelectSensor", 1);
+                form.GetMethod("sensToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, new object[] { null, EventArgs.Empty });
+                ((ToolStripButton)form.GetField("tsbGroupMode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app.Form)).Checked = true;
+                app.Form.ReadAll(true);
+
+                Assert.Equal(new[] { 777u, 0u, 777u }, app.Table.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToUInt32(r["numTP"])));
+            }
+        }
+
+        [Fact]
         public void ClearMemoryErasesTheChip()
         {
             using (var app = new Calibrator(Image(4242)))
