@@ -21,12 +21,7 @@ namespace PgaCalibrator.Tests
             for (int i = 0; i < 17; i++)
                 s.TempPoints[i] = new TempPoint { Index = (ushort)(100 * i), ZeroAdjustmentDAC = (ushort)(i == 0 ? 30010 : 3), GainAdjustmentDAC = 0x4000 };
             s.Reg4.SetRegister(0x2403);
-            var image = new byte[EepromData.EepromDataLength];
-            for (int i = 0; i < image.Length; i++)
-                image[i] = 0xFF;
-            var data = (MemoryStream)s.getBinaryData();
-            Array.Copy(data.ToArray(), image, data.Length);
-            return image;
+            return Pga309Device.ImageOf(s);
         }
 
         [Fact]

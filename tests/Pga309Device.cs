@@ -55,6 +55,17 @@ namespace PgaCalibrator.Tests
             return new Pga309Device(p, dir, link);
         }
 
+        /// <summary> The 240-byte EEPROM image of a sensor: its binary data, the rest erased. </summary>
+        public static byte[] ImageOf(PgaSensor sensor)
+        {
+            var image = new byte[EepromData.EepromDataLength];
+            for (int i = 0; i < image.Length; i++)
+                image[i] = 0xFF;
+            var data = ((MemoryStream)sensor.getBinaryData()).ToArray();
+            Array.Copy(data, image, data.Length);
+            return image;
+        }
+
         public PgaReader OpenReader()
         {
             var reader = new PgaReader(PortName);

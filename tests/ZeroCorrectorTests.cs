@@ -60,10 +60,7 @@ namespace PgaCalibrator.Tests
 
         private static byte[] Image(uint tp, ushort zeroCount = 3)
         {
-            var image = Enumerable.Repeat((byte)0xFF, EepromData.EepromDataLength).ToArray();
-            var data = ((MemoryStream)Sensor(tp, zeroCount).getBinaryData()).ToArray();
-            Array.Copy(data, image, data.Length);
-            return image;
+            return Pga309Device.ImageOf(Sensor(tp, zeroCount));
         }
 
         /// <summary>
