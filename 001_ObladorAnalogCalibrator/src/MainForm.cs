@@ -103,6 +103,10 @@ namespace Oblador.AnalogCalibrator
                 // Pushes a pending TpNumber edit into the sensor that is still current. Once the
                 // bindings are cleared below, the typed text would be lost.
                 EndEdit();
+                // Mono leaves a cleared binding on its control's events, where it would go on writing
+                // the control into the previous sensor; such a binding is made to write nothing.
+                foreach (Control c in new Control[] { textBox1, tbNelin, cbLin, chbDV, chbCoarseOffset })
+                    foreach (Binding b in c.DataBindings) b.DataSourceUpdateMode = DataSourceUpdateMode.Never;
                 dataGridView1.DataBindings.Clear();
                 // The grid binds straight to the sensor's FirstTestData list (Mono's grid takes
                 // only a list as its DataSource, not the sensor with a DataMember).
@@ -205,6 +209,9 @@ namespace Oblador.AnalogCalibrator
             // Only the four designer columns are shown, bound by DataPropertyName to Temperature,
             // Rtp, U0 and Um. Other properties of the FirstTestData items are not added.
             dataGridView1.AutoGenerateColumns = false;
+            // .NET ignores the designer's ReadOnly on these columns of a read-only grid; Mono keeps
+            // it, and the cells would stay read-only with tsbEdit checked.
+            foreach (var column in new[] { Column1, Column2, Column3 }) column.ReadOnly = false;
 
             btLoadFromDb.Click += (x, y) =>
                 {
