@@ -61,8 +61,10 @@ public class PgaSensor : BaseSensor, ISensor
 
     /// <summary>
     /// strA is the split protocol header: startWith, TP number, date and time in the culture
-    /// they were written in (a bad date leaves dt unset). strB is the split data line made by
-    /// getStrData. Any malformed or foreign record throws FormatException.
+    /// they were written in (a bad date leaves dt unset); the split on '/' cuts a date such as
+    /// 12/14/2026 into its parts, which are joined again up to the time (the token with ':').
+    /// strB is the split data line made by getStrData. Any malformed or foreign record throws
+    /// FormatException.
     /// </summary>
     public ISensor createSensorWith(int index, uint serialNumber, string[] strA, string[] strB)
     {
@@ -74,7 +76,9 @@ public class PgaSensor : BaseSensor, ISensor
 
         var s = new PgaSensor(index) { SerialNumber = serialNumber, TpNumber = tp };
         DateTime dt;
-        if (strA.Length >= 4 && DateTime.TryParse(strA[2] + " " + strA[3], out dt))
+        int time = Array.FindIndex(strA, 2, t => t.Contains(":"));
+        if (time > 2 && DateTime.TryParse(string.Join(CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator, strA, 2, time - 2)
+                + " " + string.Join(" ", strA, time, strA.Length - time), out dt))
             s.dt = dt;
         s.DV = ParseBool(strB[1]);
         s.useNelin = ParseBool(strB[2]);
