@@ -23,6 +23,10 @@ namespace PgaCalibrator.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly Queue<float> Readings = new Queue<float>();
         public DialogResult Answer = DialogResult.Abort;
+        /// <summary> Acts on each dialog of the program's views once it is open (fills it in, presses
+        /// its buttons); a dialog it leaves open is cancelled. </summary>
+        public Action<Form> Dialog;
+        private readonly HashSet<Form> dialogs = new HashSet<Form>();
         private readonly object presenter;
         private readonly Timer closer = new Timer { Interval = 100 };
 
@@ -86,6 +90,20 @@ namespace PgaCalibrator.Tests
                 Messages.Add(text == null ? box.Text : (string)text.GetValue(box));
                 box.DialogResult = Answer;
             }
+            // Posted, not run in this tick: a message box the dialog opens is closed by a later tick.
+            foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Namespace == typeof(Oblador.AnalogCalibrator.Views.InputForm).Namespace && dialogs.Add(f)).ToList())
+                dialog.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try
+                    {
+                        if (Dialog != null) Dialog(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        Messages.Add(ex.Message);
+                    }
+                    if (dialog.DialogResult == DialogResult.None) dialog.DialogResult = DialogResult.Cancel;
+                }));
         }
 
         public void Dispose()
