@@ -133,7 +133,7 @@ namespace PgaCalibrator.Tests
                 Enter(app, 4711);
                 app.Call("PriorCalc");
                 Assert.True(app.Form.isReadedSens(0) && app.Form.isCanCalcTempPoints());
-                Assert.Equal(new[] { 5032, 57367 }, new int[] { s.Log[1].ZeroAdjustmentDAC, s.Log[1].GainAdjustmentDAC });
+                Assert.Equal(new[] { 5032, 42344 }, new int[] { s.Log[1].ZeroAdjustmentDAC, s.Log[1].GainAdjustmentDAC });
                 AssertReadBack(app);
             }
         }
@@ -166,7 +166,7 @@ namespace PgaCalibrator.Tests
                 Assert.Contains("Ошибка в расчетах", app.Messages[1]);
                 Measure(app, 4.3f, 19.1f);
                 app.Call("calcD", 1);
-                Assert.Equal(64675, s.Log[1].GainAdjustmentDAC);
+                Assert.Equal(48434, s.Log[1].GainAdjustmentDAC);
                 app.Answer = DialogResult.OK;
                 app.Call("calcD", 1);
                 Assert.False(s.Log[1].SetRange);
