@@ -134,6 +134,7 @@ namespace PgaCalibrator.Tests
                 app.Call("PriorCalc");
                 Assert.True(app.Form.isReadedSens(0) && app.Form.isCanCalcTempPoints());
                 Assert.Equal(new[] { 5032, 42344 }, new int[] { s.Log[1].ZeroAdjustmentDAC, s.Log[1].GainAdjustmentDAC });
+                Assert.Equal(work.PriorCalc, app.Log.getLastActions(1).Single().w);
                 AssertReadBack(app);
             }
         }
@@ -164,6 +165,11 @@ namespace PgaCalibrator.Tests
                 Measure(app, 10, 10);
                 app.Call("calcD", 1);
                 Assert.Contains("Ошибка в расчетах", app.Messages[1]);
+                Measure(app, 4.3f, 5);
+                app.Call("calcD", 1);
+                Assert.Contains("Um() error", app.Messages[2]);
+                Assert.Contains("Ошибка в расчетах", app.Messages[3]);
+                Assert.Equal(42344, s.Log[1].GainAdjustmentDAC);
                 Measure(app, 4.3f, 19.1f);
                 app.Call("calcD", 1);
                 Assert.Equal(48434, s.Log[1].GainAdjustmentDAC);
@@ -212,6 +218,9 @@ namespace PgaCalibrator.Tests
                 var s = Enter(app, 4711);
                 app.Call("PriorCalc");
                 var before = s.TempPoints[0].ZeroAdjustmentDAC;
+                app.Dialog = f => Press(f, "btnCalc", "calcZero");
+                app.Call("View_calc0D");
+                Assert.Equal(new[] { "Сначало замерьте 0 и максимум", "Сначало замерьте 0" }, app.Messages.Skip(1));
                 app.Readings.Enqueue(4.05f);
                 app.Dialog = f => Press(f, "btnMeas0", "calcZero");
                 app.Call("View_calc0D");

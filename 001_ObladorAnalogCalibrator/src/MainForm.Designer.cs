@@ -39,6 +39,7 @@ namespace Oblador.AnalogCalibrator
             this.tsmiInfo = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiLogWork = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiCalcTPoints = new System.Windows.Forms.ToolStripMenuItem();
+            this.readerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tscbSensorsCount = new System.Windows.Forms.ToolStripComboBox();
             this.tslVsa = new System.Windows.Forms.ToolStripLabel();
@@ -202,7 +203,7 @@ namespace Oblador.AnalogCalibrator
             this.tsmiInfo,
             this.tsmiLogWork,
             this.tsmiCalcTPoints,
-            new System.Windows.Forms.ToolStripMenuItem("Чтение ЦАП", null, this.readerToolStripMenuItem_Click)});
+            this.readerToolStripMenuItem});
             this.анализToolStripMenuItem.Name = "анализToolStripMenuItem";
             this.анализToolStripMenuItem.Size = new System.Drawing.Size(59, 20);
             this.анализToolStripMenuItem.Text = "Анализ";
@@ -227,6 +228,13 @@ namespace Oblador.AnalogCalibrator
             this.tsmiCalcTPoints.Size = new System.Drawing.Size(180, 22);
             this.tsmiCalcTPoints.Text = "Рассчитать T точки";
             this.tsmiCalcTPoints.Click += new System.EventHandler(this.tsmiCalcTPoints_Click);
+            // 
+            // readerToolStripMenuItem
+            // 
+            this.readerToolStripMenuItem.Name = "readerToolStripMenuItem";
+            this.readerToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.readerToolStripMenuItem.Text = "Чтение ЦАП";
+            this.readerToolStripMenuItem.Click += new System.EventHandler(this.readerToolStripMenuItem_Click);
             // 
             // toolStrip1
             // 
@@ -1219,6 +1227,7 @@ namespace Oblador.AnalogCalibrator
         private System.Windows.Forms.ToolStripMenuItem tsmiLogWork;
         private System.Windows.Forms.ToolStripMenuItem восстановитьТемпературуToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tsmiCalcTPoints;
+        private System.Windows.Forms.ToolStripMenuItem readerToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tsmiEditSensor;
         private System.Windows.Forms.ToolStripMenuItem tsmiKPmax;
     }

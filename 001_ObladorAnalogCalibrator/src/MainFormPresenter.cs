@@ -590,8 +590,8 @@ namespace Oblador.AnalogCalibrator {
                     }
                     VMmax = sens.Vm = arm.MeasureSelected();
 
-                    // Readings below a quarter of the span above nominal zero become NaN; NaN then
-                    // fails none of the later comparisons, so it is stored as is.
+                    // Readings below a quarter of the span above nominal zero become NaN and are
+                    // refused below with the other Um errors.
                     if ((sens.Vm < ((calculator.OUTd / 4) + calculator.OUT0nom))) {
                         sens.Vm = Double.NaN;
                     }
@@ -601,7 +601,7 @@ namespace Oblador.AnalogCalibrator {
                     if ((calculator.isProporc) && (power < 1)) throw new Exception("Um() error: power=" + power);
                     if (calculator.isProporc) sens.Vm *= calculator.VSA / power;
 
-                    if (sens.Vm < 0.2) throw new Exception("Um() error: Vm=" + sens.Vm);
+                    if (sens.Vm < 0.2 || Double.IsNaN(sens.Vm)) throw new Exception("Um() error: Vm=" + sens.Vm);
                     if (calculator.VSA<1) throw new Exception("Um() error: Vsa=" + calculator.VSA);
                     dt.Rows[sens.Index]["Imax"] = sens.Vm;
                     sens.Log[Ti].GainAdjustmentDAC = sens.readGainDAC();
@@ -1026,7 +1026,7 @@ namespace Oblador.AnalogCalibrator {
                      sens.WriteInternalRegs();
                      SaveToDb(sens.getBinaryData());
                  },
-                 "Запись предварительного расчета", work.SaveInProtocol);
+                 "Запись предварительного расчета", work.PriorCalc);
 
         }
 

@@ -621,9 +621,9 @@ namespace Oblador.AnalogCalibrator
             sb.Append("k = " + ((OUTmnom - OUT0nom) / (OUTm - OUT0)).ToString("F6") + "\n");
             sb.Append("2. новый Gf = " + tempRealGf.ToString("F4") + "\n");
 
-            // An equal OUTm and OUT0 makes the factor infinite, and this stops it before it
-            // reaches the DAC.
-            if (Double.IsInfinity(tempRealGf))
+            // An equal OUTm and OUT0 makes the factor infinite, an unmeasured OUTm (NaN) makes it
+            // NaN, and this stops both before they reach the DAC.
+            if (Double.IsInfinity(tempRealGf) || Double.IsNaN(tempRealGf))
                 throw new Exception("Ошибка в расчетах");
 
             //Регистр устанавливает новое значения усиления

@@ -50,7 +50,7 @@ namespace Oblador.PGASensor
         {
             get
             {
-                // Any type other than Register falls through to the temperature-point message.
+                // Any type other than Registers falls through to the temperature-point message.
                 if (Type == ChecksumType.Registers)
                 {
                     return "Ошибка контрольной суммы внутренних регистров";

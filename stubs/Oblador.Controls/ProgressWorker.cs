@@ -15,7 +15,6 @@ namespace Oblador.Controls
     public enum ProgressWorkResult
     {
         Completed,
-        Cancelled,
         Fail,
         COMPLETED_WITH_ERROR = Fail,
         Exeption = Fail
@@ -26,7 +25,6 @@ namespace Oblador.Controls
         private Form window;
         private ProgressBar bar;
         private Label stateLabel;
-        private volatile bool cancellationPending;
 
         public ProgressWorker()
         {
@@ -47,18 +45,12 @@ namespace Oblador.Controls
         public Exception Error { get; private set; }
 
         /// <summary>
-        /// Set by the Cancel button; the work checks it and sets e.Cancel, as with BackgroundWorker.
-        /// </summary>
-        public bool CancellationPending { get { return cancellationPending; } }
-
-        /// <summary>
         /// Call from the UI thread. Returns when the work has ended; the window cannot be closed
         /// before that.
         /// </summary>
         public ProgressWorkResult RunProgressWork(DoWorkEventHandler work, string caption)
         {
             Error = null;
-            cancellationPending = false;
             var args = new DoWorkEventArgs(null);
             var result = ProgressWorkResult.Completed;
             bool done = false;
@@ -71,7 +63,6 @@ namespace Oblador.Controls
                         try
                         {
                             work(this, args);
-                            if (args.Cancel) result = ProgressWorkResult.Cancelled;
                         }
                         catch (Exception ex)
                         {
@@ -110,7 +101,7 @@ namespace Oblador.Controls
                     FormBorderStyle = FormBorderStyle.FixedDialog,
                     ControlBox = false,
                     ShowInTaskbar = false,
-                    ClientSize = new Size(320, WorkerSupportsCancellation ? 96 : 64),
+                    ClientSize = new Size(320, 64),
                     StartPosition = owner == null && startPosition == FormStartPosition.CenterParent
                                         ? FormStartPosition.CenterScreen : startPosition,
                     Location = new Point(positionLeft, positionTop)
@@ -119,16 +110,6 @@ namespace Oblador.Controls
             bar = new ProgressBar { Left = 10, Top = 30, Width = 300, Height = 22, Style = Style };
             form.Controls.Add(stateLabel);
             form.Controls.Add(bar);
-            if (WorkerSupportsCancellation)
-            {
-                var cancel = new Button { Text = "Отмена", Left = 235, Top = 62, Width = 75 };
-                cancel.Click += (s, e) =>
-                    {
-                        cancellationPending = true;
-                        cancel.Enabled = false;
-                    };
-                form.Controls.Add(cancel);
-            }
             return form;
         }
     }

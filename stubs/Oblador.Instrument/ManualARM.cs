@@ -26,7 +26,6 @@ namespace Oblador.Instrument
         public Func<string, float> Ask { get; set; }
 
         public int SelectedSensor { get; set; }
-        public int MonitoredSensor { get; private set; }
         public SensorPower PowerVolts { get; set; }
         public SensorOutputMode OutputMode { get; set; }
 
@@ -35,7 +34,6 @@ namespace Oblador.Instrument
         /// </summary>
         public void MonitorOutput(int sensorIndex)
         {
-            MonitoredSensor = sensorIndex;
         }
 
         public float MeasureSelected()

@@ -31,7 +31,10 @@ namespace Oblador.AnalogCalibrator.Views
         private void btnCalc_Click(object sender, EventArgs e)
         {
             if (!(btn0 && btnD))
+            {
                 MessageBox.Show("Сначало замерьте 0 и максимум");
+                return;
+            }
             try
             {
                 // The sensor gets values parsed back from the read-only boxes, so it sees readings
@@ -80,7 +83,10 @@ namespace Oblador.AnalogCalibrator.Views
         private void button1_Click(object sender, EventArgs e)
         {
             if (!btn0)
+            {
                 MessageBox.Show("Сначало замерьте 0");
+                return;
+            }
             try
             {
                 sensor.V0 = Convert.ToDouble(tb0in.Text);

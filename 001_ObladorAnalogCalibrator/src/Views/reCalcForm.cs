@@ -33,11 +33,6 @@ namespace Oblador.AnalogCalibrator.Views
                 MessageBox.Show("Введите числа", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            if (low >= hi)
-            {
-                MessageBox.Show("Нижняя температура должна быть меньше верхней", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                return;
-            }
             temps[0] = low;
             temps[1] = hi;
             DialogResult = DialogResult.OK;
