@@ -48,22 +48,22 @@ namespace PgaCalibrator.Tests
             Assert.Equal(written, image());
         }
 
-        private static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
-        private static void Click(Calibrator app, string handler)
+        internal static void Click(Calibrator app, string handler)
         {
             typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, new object[] { null, EventArgs.Empty });
         }
 
-        private static Control Find(Form f, string name)
+        internal static Control Find(Form f, string name)
         {
             return f.Controls.Find(name, true)[0];
         }
 
-        private static void Press(Form f, params string[] buttons)
+        internal static void Press(Form f, params string[] buttons)
         {
             foreach (var b in buttons)
                 ((Button)Find(f, b)).PerformClick();

@@ -23,8 +23,8 @@ namespace PgaCalibrator.Tests
         public readonly List<string> Messages = new List<string>();
         public readonly Queue<float> Readings = new Queue<float>();
         public DialogResult Answer = DialogResult.Abort;
-        /// <summary> Acts on each dialog of the program's views once it is open (fills it in, presses
-        /// its buttons); a dialog it leaves open is cancelled. </summary>
+        /// <summary> Acts on each dialog of the program's views and each file dialog once it is open
+        /// (fills it in, presses its buttons); a dialog it leaves open is cancelled. </summary>
         public Action<Form> Dialog;
         private readonly HashSet<Form> dialogs = new HashSet<Form>();
         private readonly object presenter;
@@ -39,6 +39,7 @@ namespace PgaCalibrator.Tests
             Sets.Default.ArmType = ArmType.Manual;
             Sets.Default.Emulator = false;
             Sets.Default.SaveToDb = false;
+            Sets.Default.groupMode = false;
             Sets.Default.timeSwitchSensor = 0;
             closer.Tick += CloseMessageBoxes;
             closer.Start();
@@ -93,7 +94,7 @@ namespace PgaCalibrator.Tests
                 box.DialogResult = Answer;
             }
             // Posted, not run in this tick: a message box the dialog opens is closed by a later tick.
-            foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Namespace == typeof(Oblador.AnalogCalibrator.Views.InputForm).Namespace && dialogs.Add(f)).ToList())
+            foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && (f.GetType().Namespace == typeof(Oblador.AnalogCalibrator.Views.InputForm).Namespace || f.GetType().Name == "DialogForm") && dialogs.Add(f)).ToList())
                 dialog.BeginInvoke((MethodInvoker)(() =>
                 {
                     try
@@ -114,7 +115,8 @@ namespace PgaCalibrator.Tests
             Form.Dispose();
             Device.Dispose();
             if (Application.StartupPath.TrimEnd('/') != AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'))
-                File.Delete(Path.Combine(Application.StartupPath, "base.sqlite"));
+                foreach (var file in new[] { "base.sqlite", "config.xml" })
+                    File.Delete(Path.Combine(Application.StartupPath, file));
         }
     }
 }

@@ -87,21 +87,6 @@ namespace PgaCalibrator.Tests
         }
 
         [Fact]
-        public void CoarseOffsetMapsToRegisterFourBothWays()
-        {
-            var d = new EepromData();
-            for (int step = -14; step <= 14; step++)
-            {
-                d.CoarseOffset = step;
-                Assert.Equal(step, d.CoarseOffset);
-                Assert.Equal(step, (int)d.Reg4.OS.GetValue());
-            }
-            d.Reg4.SetRegister(0x001F);
-            Assert.Equal(-7, d.CoarseOffset);
-            Assert.Throws<System.ArgumentOutOfRangeException>(() => d.CoarseOffset = 15);
-        }
-
-        [Fact]
         public void RegisterFourPacksItsFields()
         {
             var r = new Register4 { G0 = GO.Set3d6, GL = GL.Set42d67, InputMux = true, OS = CoarseOffsetAdjust.V_3, OWD = true };

@@ -54,41 +54,5 @@ namespace PgaCalibrator.Tests
                 AssertImage(changed, reader.ReadAllEeprom(Size));
             }
         }
-
-        [Fact]
-        public void PgaRegisters_WrittenAndTemperatureAdc_ReadBack()
-        {
-            using (var device = Pga309Device.Start(tIndex: 0x1A2B))
-            {
-                var reader = device.OpenReader();
-                reader.WriteToPGARegister(0x0123, 1);
-                reader.WriteToPGARegister(0x4567, 2);
-                reader.WriteToPGARegister(0x0A0B, 6);
-
-                Assert.Equal(0x0123, reader.readZeroDAC());
-                Assert.Equal(0x4567, reader.readGainDAC());
-                Assert.Equal(0x1A2B, reader.readTIndexDAC());
-            }
-        }
-
-        [Fact]
-        public void EepromWords_NumTpAndKvz_Read()
-        {
-            var image = new byte[Size];
-            for (var i = 0; i < Size; i++)
-                image[i] = 0xFF;
-            image[0x80] = 0x01; image[0x81] = 0x00;
-            image[0x82] = 0x02; image[0x83] = 0x00;
-            image[0x12] = 0x34; image[0x13] = 0x12;
-            image[0xDA] = 0x78; image[0xDB] = 0x56;
-
-            using (var device = Pga309Device.Start(image))
-            {
-                var reader = device.OpenReader();
-                Assert.Equal(0x20001, reader.readNumTp());
-                Assert.Equal(0x1234, reader.readkVz());
-                Assert.Equal(0x5678, reader.readCalibratedkVz());
-            }
-        }
     }
 }

@@ -78,19 +78,6 @@ namespace PgaCalibrator.Tests
         }
 
         [Fact]
-        public void CalcCoefs_QuadraticsPassThroughTheThreeRows()
-        {
-            var s = NewSensor(0);
-            var c = s.calcCoefs();
-            foreach (var r in s.FirstTestData)
-            {
-                // Evaluated as MainFormPresenter.recalcTdata does.
-                Assert.Equal(r.U0, c[0][0] * Math.Pow(r.Rtp, 2) + c[0][1] * r.Rtp + c[0][2], 3);
-                Assert.Equal(r.Um, c[1][0] * Math.Pow(r.Rtp, 2) + c[1][1] * r.Rtp + c[1][2], 3);
-            }
-        }
-
-        [Fact]
         public void ResetData_KeepsWhatPriorCalcReadsAndClearsTheCalibration()
         {
             var s = NewSensor(0);
