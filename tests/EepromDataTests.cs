@@ -13,9 +13,9 @@ namespace PgaCalibrator.Tests
             BaseMemory.setReader(new PgaReader());
         }
 
-        private static EepromData Sample()
+        private static EepromData Sample(bool is3D = false)
         {
-            var d = new EepromData();
+            var d = new EepromData(is3D);
             d.Reg1.ZeroDAC = 0x7654;
             d.Reg2.GainDAC = 0x4321;
             d.Reg3.SetRegister(0x0A85);
@@ -45,11 +45,14 @@ namespace PgaCalibrator.Tests
             return ((MemoryStream)d.getBinaryData()).ToArray();
         }
 
-        [Fact]
-        public void ParsedImageIsWrittenBackWordForWord()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]   // nine temperature points
+        public void ParsedImageIsWrittenBackWordForWord(bool is3D)
         {
-            var image = Bytes(Sample());
-            var parsed = EepromData.Parse(new MemoryStream(image));
+            var image = Bytes(Sample(is3D));
+            var parsed = new EepromData(is3D);
+            parsed.ParseThis(new MemoryStream(image));
 
             Assert.Equal(123456u, parsed.TpNumber);
             Assert.Equal(DeviceType.OBLADOR15_052, parsed.DeviceType);
@@ -76,11 +79,13 @@ namespace PgaCalibrator.Tests
                 Assert.EndsWith(sum, parsed.checkControlSum(false));
         }
 
-        [Fact]
-        public void SerializedImageRestoresTheSameBinary()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SerializedImageRestoresTheSameBinary(bool is3D)
         {
-            var source = Sample();
-            var copy = new EepromData();
+            var source = Sample(is3D);
+            var copy = new EepromData(is3D);
             copy.RestoreFromString(source.Serialize());
 
             Assert.Equal(Bytes(source), Bytes(copy));

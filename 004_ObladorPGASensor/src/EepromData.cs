@@ -87,8 +87,7 @@ namespace Oblador.PGASensor
             body.Append("controlSum1=").Append(controlSum1.ToString());
             body.Append(":");
 
-            // Exactly 17 temperature points and 4 log entries are written. A 3D instance with 9
-            // points throws IndexOutOfRangeException here.
+            // All 17 temperature points, or the 9 of a 3D instance, and 4 log entries are written.
             body.Append("Index0=").Append(TempPoints[0].Index);
             body.Append(":");
             body.Append("ZeroAdjustmentDAC0=").Append(TempPoints[0].ZeroAdjustmentDAC);
@@ -152,61 +151,64 @@ namespace Oblador.PGASensor
             body.Append("GainAdjustmentDAC8=").Append(TempPoints[8].GainAdjustmentDAC);
             body.Append(":");
 
-            body.Append("Index9=").Append(TempPoints[9].Index);
-            body.Append(":");
-            body.Append("ZeroAdjustmentDAC9=").Append(TempPoints[9].ZeroAdjustmentDAC);
-            body.Append(":");
-            body.Append("GainAdjustmentDAC9=").Append(TempPoints[9].GainAdjustmentDAC);
-            body.Append(":");
+            if (TempPoints.Length > 9)
+            {
+                body.Append("Index9=").Append(TempPoints[9].Index);
+                body.Append(":");
+                body.Append("ZeroAdjustmentDAC9=").Append(TempPoints[9].ZeroAdjustmentDAC);
+                body.Append(":");
+                body.Append("GainAdjustmentDAC9=").Append(TempPoints[9].GainAdjustmentDAC);
+                body.Append(":");
 
-            body.Append("Index10=").Append(TempPoints[10].Index);
-            body.Append(":");
-            body.Append("ZeroAdjustmentDAC10=").Append(TempPoints[10].ZeroAdjustmentDAC);
-            body.Append(":");
-            body.Append("GainAdjustmentDAC10=").Append(TempPoints[10].GainAdjustmentDAC);
-            body.Append(":");
+                body.Append("Index10=").Append(TempPoints[10].Index);
+                body.Append(":");
+                body.Append("ZeroAdjustmentDAC10=").Append(TempPoints[10].ZeroAdjustmentDAC);
+                body.Append(":");
+                body.Append("GainAdjustmentDAC10=").Append(TempPoints[10].GainAdjustmentDAC);
+                body.Append(":");
 
-            body.Append("Index11=").Append(TempPoints[11].Index);
-            body.Append(":");
-            body.Append("ZeroAdjustmentDAC11=").Append(TempPoints[11].ZeroAdjustmentDAC);
-            body.Append(":");
-            body.Append("GainAdjustmentDAC11=").Append(TempPoints[11].GainAdjustmentDAC);
-            body.Append(":");
+                body.Append("Index11=").Append(TempPoints[11].Index);
+                body.Append(":");
+                body.Append("ZeroAdjustmentDAC11=").Append(TempPoints[11].ZeroAdjustmentDAC);
+                body.Append(":");
+                body.Append("GainAdjustmentDAC11=").Append(TempPoints[11].GainAdjustmentDAC);
+                body.Append(":");
 
-            body.Append("Index12=").Append(TempPoints[12].Index);
-            body.Append(":");
-            body.Append("ZeroAdjustmentDAC12=").Append(TempPoints[12].ZeroAdjustmentDAC);
-            body.Append(":");
-            body.Append("GainAdjustmentDAC12=").Append(TempPoints[12].GainAdjustmentDAC);
-            body.Append(":");
+                body.Append("Index12=").Append(TempPoints[12].Index);
+                body.Append(":");
+                body.Append("ZeroAdjustmentDAC12=").Append(TempPoints[12].ZeroAdjustmentDAC);
+                body.Append(":");
+                body.Append("GainAdjustmentDAC12=").Append(TempPoints[12].GainAdjustmentDAC);
+                body.Append(":");
 
-            body.Append("Index13=").Append(TempPoints[13].Index);
-            body.Append(":");
-            body.Append("ZeroAdjustmentDAC13=").Append(TempPoints[13].ZeroAdjustmentDAC);
-            body.Append(":");
-            body.Append("GainAdjustmentDAC13=").Append(TempPoints[13].GainAdjustmentDAC);
-            body.Append(":");
+                body.Append("Index13=").Append(TempPoints[13].Index);
+                body.Append(":");
+                body.Append("ZeroAdjustmentDAC13=").Append(TempPoints[13].ZeroAdjustmentDAC);
+                body.Append(":");
+                body.Append("GainAdjustmentDAC13=").Append(TempPoints[13].GainAdjustmentDAC);
+                body.Append(":");
 
-            body.Append("Index14=").Append(TempPoints[14].Index);
-            body.Append(":");
-            body.Append("ZeroAdjustmentDAC14=").Append(TempPoints[14].ZeroAdjustmentDAC);
-            body.Append(":");
-            body.Append("GainAdjustmentDAC14=").Append(TempPoints[14].GainAdjustmentDAC);
-            body.Append(":");
+                body.Append("Index14=").Append(TempPoints[14].Index);
+                body.Append(":");
+                body.Append("ZeroAdjustmentDAC14=").Append(TempPoints[14].ZeroAdjustmentDAC);
+                body.Append(":");
+                body.Append("GainAdjustmentDAC14=").Append(TempPoints[14].GainAdjustmentDAC);
+                body.Append(":");
 
-            body.Append("Index15=").Append(TempPoints[15].Index);
-            body.Append(":");
-            body.Append("ZeroAdjustmentDAC15=").Append(TempPoints[15].ZeroAdjustmentDAC);
-            body.Append(":");
-            body.Append("GainAdjustmentDAC15=").Append(TempPoints[15].GainAdjustmentDAC);
-            body.Append(":");
+                body.Append("Index15=").Append(TempPoints[15].Index);
+                body.Append(":");
+                body.Append("ZeroAdjustmentDAC15=").Append(TempPoints[15].ZeroAdjustmentDAC);
+                body.Append(":");
+                body.Append("GainAdjustmentDAC15=").Append(TempPoints[15].GainAdjustmentDAC);
+                body.Append(":");
 
-            body.Append("Index16=").Append(TempPoints[16].Index);
-            body.Append(":");
-            body.Append("ZeroAdjustmentDAC16=").Append(TempPoints[16].ZeroAdjustmentDAC);
-            body.Append(":");
-            body.Append("GainAdjustmentDAC16=").Append(TempPoints[16].GainAdjustmentDAC);
-            body.Append(":");
+                body.Append("Index16=").Append(TempPoints[16].Index);
+                body.Append(":");
+                body.Append("ZeroAdjustmentDAC16=").Append(TempPoints[16].ZeroAdjustmentDAC);
+                body.Append(":");
+                body.Append("GainAdjustmentDAC16=").Append(TempPoints[16].GainAdjustmentDAC);
+                body.Append(":");
+            }
 
             body.Append("controlSum2=").Append(controlSum2.ToString());
             body.Append(":");
@@ -1430,8 +1432,8 @@ namespace Oblador.PGASensor
 
             result.controlSum2calc = 0;
             // The loop count comes from TempPoints.Length, 17 normally or 9 in 3D mode. A 3D
-            // instance therefore reads fewer words before checksum 2, and its checksum offset
-            // differs from the fixed 0x7A that CheckValid and SetCheckSums use.
+            // instance reads fewer points; the padding after them up to the fixed 0x7A of
+            // checksum 2 (as in CheckValid and SetCheckSums) counts toward it too.
             for (int i = 0; i < result.TempPoints.Length; i++)
             {
                 regvalue = reader.ReadUInt16();
@@ -1451,6 +1453,8 @@ namespace Oblador.PGASensor
             // uint 0x7FFF, and they count toward checksum 2.
             result.controlSum2calc += reader.ReadUInt16();
             result.controlSum2calc += reader.ReadUInt16();
+            while (binaryData.Position < 0x7A)
+                result.controlSum2calc += reader.ReadUInt16();
 
             result.controlSum2 = reader.ReadUInt16();
             result.controlSum2calc = (UInt16)(0xffff - result.controlSum2calc);
@@ -1601,8 +1605,8 @@ namespace Oblador.PGASensor
             // data.
             Reg4.OWD = false;
             Stream stream = getBinaryData();
-            // Always writes the whole image from offset 0 and does not update originalStream, so a
-            // later WriteAllChanges still compares against the older baseline.
+            // Always writes the whole image from offset 0; once it has loaded, it is the baseline
+            // for a later WriteAllChanges.
             reader.WriteMemory(stream, 0, (UInt16)(stream.Length));
             Thread.Sleep(1500);
             ushort zeroDAC = readZeroDAC();
@@ -1610,6 +1614,7 @@ namespace Oblador.PGASensor
 
             if (zeroDAC == 0x8000 && gainDAC == 0x8000)
                 throw new Exception("данные записались с ошибкой");
+            originalStream = stream;
         }
 
         /// <summary>
