@@ -248,6 +248,14 @@ namespace PgaCalibrator.Tests
                 Assert.Equal("Номер ТП: 9999", Find("lbTPnum").Text);
                 Raise("Form2_FormClosing_1", null);
                 Assert.Contains("value=\"" + other.PortName + "\"", File.ReadAllText("config.xml"));
+
+                // Without config.xml the program starts and closes, showing both errors.
+                File.Delete("config.xml");
+                form.Dispose();
+                form = new Form2();
+                Assert.Null(form.comPort);
+                Raise("Form2_FormClosing_1", null);
+                Assert.False(File.Exists("config.xml"));
             }
         }
     }

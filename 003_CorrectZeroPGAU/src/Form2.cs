@@ -57,11 +57,12 @@ namespace CorrectZeroPGAU
       this.cbComPort.Items.AddRange(ports);
 
       // Setting SelectedIndex raises cbComPort_SelectedIndexChanged. IndexOf gives -1 when the
-      // saved port is no longer present, which leaves nothing selected.
-      this.cbComPort.SelectedIndex = Array.IndexOf(ports, this.datas["comPort"]);
-      // Set explicitly because no change event fires when the index stays at -1. The file must
-      // contain a comPort entry, or this indexer throws outside the try.
-      this.comPort = this.datas["comPort"];
+      // saved port is no longer present, or config.xml names none, which leaves nothing selected.
+      string savedPort;
+      this.datas.TryGetValue("comPort", out savedPort);
+      this.cbComPort.SelectedIndex = Array.IndexOf(ports, savedPort);
+      // Set explicitly because no change event fires when the index stays at -1.
+      this.comPort = savedPort;
     }
 
     #endregion
@@ -480,7 +481,11 @@ namespace CorrectZeroPGAU
         MessageBox.Show("Ошибка записи в config.xml: " + ex.Message);
       }
 
-      doc.Save("config.xml");
+      // A config.xml that could not be read leaves no document to save.
+      if (doc.DocumentElement != null)
+      {
+        doc.Save("config.xml");
+      }
     }
 
     /// <summary>

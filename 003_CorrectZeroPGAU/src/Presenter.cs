@@ -104,7 +104,7 @@ namespace CorrectZeroPGAU
                 Thread.Sleep(500);
                 // Only the in-memory value is set here, because nothing is written to the chip.
                 sens.FirstTestData[0].Rtp = 520;
-                View.ShowData(sens);
+                View.Invoke(new MethodInvoker(() => View.ShowData(sens)));
             }, "Чтение всей eeprom pga");
         }
 

@@ -84,10 +84,12 @@ namespace CorrectZeroPGAU
         private void redactKkvz()
         {
             // The dialog is modal and reads and writes Kkvz through this presenter.
-            CorrectKkvzForm ck = new CorrectKkvzForm();
-            ck.writeKkvz = WriteKkvz;
-            ck.getKkvz = getKkvz;
-            ck.ShowDialog();
+            using (CorrectKkvzForm ck = new CorrectKkvzForm())
+            {
+                ck.writeKkvz = WriteKkvz;
+                ck.getKkvz = getKkvz;
+                ck.ShowDialog();
+            }
         }
 
         private void ResetZero()
@@ -207,7 +209,7 @@ namespace CorrectZeroPGAU
             {
                 Thread.Sleep(500);
                 sens.FirstTestData[0].Rtp = 520;
-                View.ShowData(sens);
+                View.Invoke(new MethodInvoker(() => View.ShowData(sens)));
             }, "Чтение всей eeprom pga");
         }
 
