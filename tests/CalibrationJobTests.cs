@@ -5,6 +5,8 @@ using System.Reflection;
 using System.Windows.Forms;
 using BaseSensor_ns;
 using Oblador.AnalogCalibrator;
+using Oblador.PGASensor;
+using Oblador.PGASensor.Registers;
 using Xunit;
 
 namespace PgaCalibrator.Tests
@@ -58,6 +60,16 @@ namespace PgaCalibrator.Tests
             typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(app.Form, new object[] { null, EventArgs.Empty });
         }
 
+        /// <summary> Runs the window's messages for up to ms milliseconds, or until done. </summary>
+        internal static void Pump(int ms, Func<bool> done = null)
+        {
+            for (var end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end && (done == null || !done());)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
         internal static Control Find(Form f, string name)
         {
             return f.Controls.Find(name, true)[0];
@@ -70,7 +82,7 @@ namespace PgaCalibrator.Tests
         }
 
         [Fact]
-        public void ManualEditAndTpNumberStayWithTheirSensor()
+        public void ManualEditTpNumberAndDvStayWithTheirSensor()
         {
             using (var app = new Calibrator(null, 2))
             {
@@ -87,9 +99,13 @@ namespace PgaCalibrator.Tests
                 app.Call("SelectSensor", 1);
                 tp.Text = "5002";
                 app.Form.ValidateChildren();
+                Field<CheckBox>(app.Form, "chbDV").Checked = true;
+                app.Call("SelectSensor", 0);
+                app.Call("SelectSensor", 1);
 
                 Assert.Equal(-0.5f, first.FirstTestData[0].U0);
                 Assert.Equal(new[] { 5001u, 5002u }, new[] { first.TpNumber, app.Sensor.TpNumber });
+                Assert.Equal(new[] { false, true }, new[] { first.DV || first.isChangedDV, app.Sensor.DV && app.Sensor.isChangedDV });
             }
         }
 
@@ -136,6 +152,13 @@ namespace PgaCalibrator.Tests
                 Assert.Equal(new[] { 5032, 42344 }, new int[] { s.Log[1].ZeroAdjustmentDAC, s.Log[1].GainAdjustmentDAC });
                 Assert.Equal(work.PriorCalc, app.Log.getLastActions(1).Single().w);
                 AssertReadBack(app);
+
+                // With the nonlinearity on, Gf divides by the same bridge span as Gpga * G0.
+                s = Enter(app, 4711, 1);
+                s.useNelin = true;
+                s.Nelin = 0.5m;
+                app.Call("PriorCalc");
+                Assert.Equal(new[] { 3487, 37837 }, new int[] { s.Log[1].ZeroAdjustmentDAC, s.Log[1].GainAdjustmentDAC });
             }
         }
 
@@ -188,6 +211,10 @@ namespace PgaCalibrator.Tests
                 app.Call("CalibrateZero", 1);
                 app.Form.ReadAll(true);
                 Assert.False(app.Sensor.Log[1].SetNull || app.Sensor.Log[1].SetRange);
+
+                // The zero shift of Step2 is inversely proportional to the output gain G0.
+                Func<GO, int> shift = g => { ((PgaSensor)app.Sensor).Reg4.G0 = g; ((PgaCalculatorBase)app.Form.GetCalculator()).Step2(app.Sensor, 4.2, 1); return app.Sensor.dKVz; };
+                Assert.InRange(shift(GO.Set1) - 2 * shift(GO.Set2), -1, 1);
             }
         }
 
@@ -306,6 +333,7 @@ namespace PgaCalibrator.Tests
                     ((ComboBox)Find(f, "cbCLK_CFG")).SelectedIndex = 0;
                     ((CheckBox)Find(f, "chbNelin")).Checked = ((CheckBox)Find(f, "chbInputMux")).Checked = true;
                     Find(f, "tbNelin").Text = "0.4";
+                    Find(f, "tbNelin").Text = "90"; // too large: refused
                     Press(f, "btnSaveInSens", "btnRecalcWriteTPoints");
                 };
                 Click(app, "tsmiEditSensor_Click");
@@ -316,6 +344,12 @@ namespace PgaCalibrator.Tests
                 Assert.Equal(Oblador.PGASensor.Registers.CLK_CFG.AutoOn700Off, s.Reg5.CLK_CFG);
                 Assert.True(s.Reg3.EXEN && s.Reg4.InputMux);
                 Assert.Equal(0.4m, s.Nelin);
+
+                app.Device.Stop();
+                Cursor cursor = null;
+                app.Dialog = f => { Press(f, "btnSaveInSens"); cursor = f.Cursor; };
+                Click(app, "tsmiEditSensor_Click");
+                Assert.Equal(Cursors.Default, cursor);
             }
         }
     }

@@ -65,6 +65,14 @@ namespace PgaCalibrator.Tests
                 Assert.Empty(app.Messages);
                 Assert.Equal(5555u, app.Sensor.TpNumber);
                 Assert.Equal(1999, app.Sensor.Kkvz);
+
+                // The whole image written becomes what later changes are written against.
+                app.Sensor.Kkvz = 1500;
+                app.Form.WriteAll();
+                app.Sensor.Kkvz = 1999;
+                app.Sensor.WriteAllChanges();
+                app.Form.ReadAll(true);
+                Assert.Equal(1999, app.Sensor.Kkvz);
             }
         }
 
@@ -118,6 +126,20 @@ namespace PgaCalibrator.Tests
             using (var app = new Calibrator(Image(4242), tIndex: 1234))
             {
                 Assert.Equal("1234  0  0", app.Call("View_oneReadClick"));
+
+                // Auto read switched off and on again before its loop has ended goes on reading.
+                app.Form.Show();
+                var auto = Field<ToolStripButton>(app.Form, "tsbAutoRead");
+                var box = Field<ToolStripTextBox>(app.Form, "tstbADCdata");
+                auto.Checked = true;
+                auto.Checked = false;
+                auto.Checked = true;
+                Pump(1500);
+                box.Text = "";
+                Pump(3000, () => box.Text != "");
+                Assert.Equal("1234  0  0", box.Text);
+                auto.Checked = false;
+                Pump(3000, () => !Field<System.ComponentModel.BackgroundWorker>(app.Form, "bwAutoRead").IsBusy);
             }
         }
 

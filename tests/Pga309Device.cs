@@ -75,13 +75,19 @@ namespace PgaCalibrator.Tests
             return reader;
         }
 
+        /// <summary> The sensor is taken off the link: nothing answers any more. </summary>
+        public void Stop()
+        {
+            if (!process.HasExited)
+                process.Kill();
+            process.WaitForExit();
+        }
+
         public void Dispose()
         {
             foreach (var reader in readers)
                 reader.Dispose();
-            if (!process.HasExited)
-                process.Kill();
-            process.WaitForExit();
+            Stop();
             Directory.Delete(dir, true);
         }
 

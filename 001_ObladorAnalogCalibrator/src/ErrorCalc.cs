@@ -52,7 +52,7 @@ namespace Oblador.AnalogCalibrator
             // There is no Math.Abs. The formulas rely on V0max > V0min, so a negative span would
             // give negative gains.
             calcGf = (Gpga, G0, Vd) => (1000d * (V0max - V0min) / (Vd * G0 * Gpga));
-            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * (V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0max / Vexc))) * G0 * Gpga));
+            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * (V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc))) * G0 * Gpga));
 
             calcGpgaG0 = (Vd) => (1000d * (V0max - V0min) / (Vd * 0.9d));
             calcGpgaG0lin = (Vd, V0, dV0, Klin, Vexc) => (1000 * (V0max - V0min) / (((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc)) * 0.9d));

@@ -50,7 +50,11 @@ namespace Oblador.AnalogCalibrator
             if (Sets.ArmType == ArmType.Manual)
             {
                 if (Arm == null || Arm.GetType() != typeof (ManualARM))
+                {
+                    // A connected Agilent being replaced is disconnected, as at exit.
+                    Application_ApplicationExit(null, EventArgs.Empty);
                     Arm = new ManualARM();
+                }
             }
             if (Sets.ArmType == ArmType.Agilent)
             {

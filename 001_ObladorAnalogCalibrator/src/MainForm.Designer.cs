@@ -1093,6 +1093,7 @@ namespace Oblador.AnalogCalibrator
             // 
             this.bwAutoRead.WorkerSupportsCancellation = true;
             this.bwAutoRead.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwAutoRead_DoWork);
+            this.bwAutoRead.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bwAutoRead_RunWorkerCompleted);
             // 
             // MainForm
             // 

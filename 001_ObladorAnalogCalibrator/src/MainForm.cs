@@ -150,8 +150,12 @@ namespace Oblador.AnalogCalibrator
                 chbCoarseOffset.Checked = cfo != 0; 
                 lbCoarseOffset.Text = cfo.ToString();
 
+                // The box only shows the new sensor's DV here; its change handler would mark the
+                // protocol unsaved and the previous sensor's DV as changed.
+                chbDV.CheckedChanged -= chbDV_CheckedChanged;
                 chbDV.DataBindings.Clear();
                 chbDV.DataBindings.Add("Checked", value, "DV");
+                chbDV.CheckedChanged += chbDV_CheckedChanged;
                 chbCoarseOffset.DataBindings.Clear();
                 chbCoarseOffset.DataBindings.Add("Checked", value, "isCoarseOffset");
                 lbIsChangedDV.DataBindings.Clear();
@@ -1033,14 +1037,21 @@ namespace Oblador.AnalogCalibrator
             if (tsbAutoRead.Checked)
             {
                 // Switching off only requests cancellation, and the loop sees it between passes,
-                // after at most one read plus 300 ms. Switching back on before the loop has
-                // finished makes RunWorkerAsync throw InvalidOperationException.
-                bwAutoRead.RunWorkerAsync();
+                // after at most one read plus 300 ms. Switched back on before the loop has
+                // finished, it is started again when it completes.
+                if (!bwAutoRead.IsBusy)
+                    bwAutoRead.RunWorkerAsync();
             }
             else
             {
                 bwAutoRead.CancelAsync();
             }
+        }
+
+        private void bwAutoRead_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (tsbAutoRead.Checked)
+                bwAutoRead.RunWorkerAsync();
         }
 
         private void bwAutoRead_DoWork(object sender, DoWorkEventArgs e)

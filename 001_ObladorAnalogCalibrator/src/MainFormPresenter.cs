@@ -318,9 +318,10 @@ namespace Oblador.AnalogCalibrator {
                 try {
                     // Runs only when enabled in settings; any database error is shown to the user
                     // and not rethrown, so calibration continues.
-                    DataContext db = Oblador.SqlServer.LocalSqlServer.Open(Sets.Default.ConnectionString);
-                    db.GetTable<PGA309SensorRecord>().InsertOnSubmit(new PGA309SensorRecord(eeprom));
-                    db.SubmitChanges();
+                    using (DataContext db = Oblador.SqlServer.LocalSqlServer.Open(Sets.Default.ConnectionString)) {
+                        db.GetTable<PGA309SensorRecord>().InsertOnSubmit(new PGA309SensorRecord(eeprom));
+                        db.SubmitChanges();
+                    }
                 }
                 catch (System.Exception exp) {
                     MessageBox.Show(exp.Message);

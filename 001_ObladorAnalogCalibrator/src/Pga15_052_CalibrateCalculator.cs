@@ -50,7 +50,7 @@ namespace Oblador.AnalogCalibrator
             // Vd = 20 with G0*Gpga = 200 gives Gf = 4473.73 / 4000 ≈ 1.118.
             this.calcGf = ((Gpga, G0, Vd) => (1000 * (this.V0max - this.V0min) / (Vd * G0 * Gpga)));
 
-            this.calcGflin = ((Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000 * (this.V0max - this.V0min) / (((Vd + V0 + dV0) * (1 + Klin * this.V0max / Vexc) - (V0 + dV0) * (1 + Klin * this.V0max / Vexc)) * G0 * Gpga)));
+            this.calcGflin = ((Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000 * (this.V0max - this.V0min) / (((Vd + V0 + dV0) * (1 + Klin * this.V0max / Vexc) - (V0 + dV0) * (1 + Klin * this.V0min / Vexc)) * G0 * Gpga)));
 
             // Uses 90% headroom: Vd = 20 gives 4473.73 / 18 ≈ 248.5.
             this.calcGpgaG0 = (Vd => (1000 * (this.V0max - this.V0min) / (Vd * 0.9)));

@@ -24,9 +24,8 @@ namespace Oblador.AnalogCalibrator
             this.OUTmnom = 20;
             this.OUT0nomReal = 4;
             this.OUTmnomReal = 20;
-            // This Kout is the same constant as on the other SG4250 boards, not 16 / 2.848 ≈
-            // 5.618.
-            this.Kout = 5.8546;
+            // 16 / 2.848: the other SG4250 boards' 5.8546 fits their 2.733 V window, not this one.
+            this.Kout = 5.61798;// (OUTmnom - OUT0nom) / (Gout.V[l] - Gout.V[0]);
             this.reg3DefaultValue = (int)0x00000100U;	//0x100
             this.reg4DefaultValue = (int)0x00007000U;	//0x7000
             this.reg6DefaultValue = (int)0x0000040AU;	//0x40A
@@ -49,7 +48,7 @@ namespace Oblador.AnalogCalibrator
 
             this.calcGf = ((Gpga, G0, Vd) => 1000 * (this.V0max - this.V0min) / (Vd * G0 * Gpga));
 
-            this.calcGflin = ((Gpga, G0, Vd, dV0, V0, Klin, Vexc) => 1000 * (this.V0max - this.V0min) / (((Vd + V0 + dV0) * (1 + Klin * this.V0max / Vexc) - (V0 + dV0) * (1 + Klin * this.V0max / Vexc)) * G0 * Gpga));
+            this.calcGflin = ((Gpga, G0, Vd, dV0, V0, Klin, Vexc) => 1000 * (this.V0max - this.V0min) / (((Vd + V0 + dV0) * (1 + Klin * this.V0max / Vexc) - (V0 + dV0) * (1 + Klin * this.V0min / Vexc)) * G0 * Gpga));
 
             // For Vd = 20: 2848 / 18 ≈ 158.2 for G0*Gpga.
             this.calcGpgaG0 = (Vd => 1000 * (this.V0max - this.V0min) / (Vd * 0.9));

@@ -53,7 +53,7 @@ namespace Oblador.AnalogCalibrator
             // 2732.91 / 3000 ≈ 0.911.
             this.calcGf = ((Gpga, G0, Vd) => 1000 * (this.V0max - this.V0min) / (Vd * G0 * Gpga));
 
-            this.calcGflin = ((Gpga, G0, Vd, dV0, V0, Klin, Vexc) => 1000 * (this.V0max - this.V0min) / (((Vd + V0 + dV0) * (1 + Klin * this.V0max / Vexc) - (V0 + dV0) * (1 + Klin * this.V0max / Vexc)) * G0 * Gpga));
+            this.calcGflin = ((Gpga, G0, Vd, dV0, V0, Klin, Vexc) => 1000 * (this.V0max - this.V0min) / (((Vd + V0 + dV0) * (1 + Klin * this.V0max / Vexc) - (V0 + dV0) * (1 + Klin * this.V0min / Vexc)) * G0 * Gpga));
 
             // Targets 90% of the V0 span to leave headroom: Vd = 20 gives G0*Gpga = 2732.91 / 18 ≈
             // 151.8.

@@ -64,13 +64,12 @@ namespace Oblador.AnalogCalibrator
             // Example: for span 2.66667 and Vd = 10: 1000 * 2.66667 / (10 * G0 * Gpga) = 266.667 /
             // (G0 * Gpga). Vd = 0 gives Infinity.
             calcGf = (Gpga, G0, Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * G0 * Gpga));
-            // Both brackets use V0max, so V0 and dV0 cancel and the denominator reduces to Vd * (1
-            // + Klin * V0max / Vexc) * G0 * Gpga.
-            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0max / Vexc))) * G0 * Gpga));
+            // The full-scale bracket uses V0max and the zero bracket V0min, as in calcGpgaG0lin.
+            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc))) * G0 * Gpga));
 
             // Combined Gpga * G0 for 90% of the span. Example: Vd = 10 gives 2666.67 / 9 ≈ 296.3.
             calcGpgaG0 = (Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * 0.9d));
-            // Unlike calcGflin, the second bracket uses V0min, so V0 and dV0 do not cancel here.
+            // The second bracket uses V0min, so V0 and dV0 do not cancel here.
             calcGpgaG0lin = (Vd, V0, dV0, Klin, Vexc) => (1000 * Math.Abs(V0max - V0min) / (((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc)) * 0.9d));
 
             // No Math.Abs, so the result is negative for this model: -2.66667 / (4 * Gf * G0) ≈
@@ -136,7 +135,7 @@ namespace Oblador.AnalogCalibrator
             calcVzlin = (Gf, Gpga, V0, dV0, Klin, Vexc) => (0.001 * (1000 * V0min / (Gf * G0) - (dV0 + V0) * (1 + Klin * V0min / Vexc) * Gpga));
 
             calcGf = (Gpga, G0, Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * G0 * Gpga));
-            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0max / Vexc))) * G0 * Gpga));
+            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc))) * G0 * Gpga));
 
             calcGpgaG0 = (Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * 0.9d));
             calcGpgaG0lin = (Vd, V0, dV0, Klin, Vexc) => (1000 * Math.Abs(V0max - V0min) / (((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc)) * 0.9d));
@@ -203,7 +202,7 @@ namespace Oblador.AnalogCalibrator
             calcVzlin = (Gf, Gpga, V0, dV0, Klin, Vexc) => (0.001 * (1000 * V0min / (Gf * G0) - (dV0 + V0) * (1 + Klin * V0min / Vexc) * Gpga));
 
             calcGf = (Gpga, G0, Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * G0 * Gpga));
-            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0max / Vexc))) * G0 * Gpga));
+            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc))) * G0 * Gpga));
 
             calcGpgaG0 = (Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * 0.9d));
             calcGpgaG0lin = (Vd, V0, dV0, Klin, Vexc) => (1000 * Math.Abs(V0max - V0min) / (((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc)) * 0.9d));
@@ -270,7 +269,7 @@ namespace Oblador.AnalogCalibrator
             calcVzlin = (Gf, Gpga, V0, dV0, Klin, Vexc) => (0.001 * (1000 * V0min / (Gf * G0) - (dV0 + V0) * (1 + Klin * V0min / Vexc) * Gpga));
 
             calcGf = (Gpga, G0, Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * G0 * Gpga));
-            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0max / Vexc))) * G0 * Gpga));
+            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc))) * G0 * Gpga));
 
             calcGpgaG0 = (Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * 0.9d));
             calcGpgaG0lin = (Vd, V0, dV0, Klin, Vexc) => (1000 * Math.Abs(V0max - V0min) / (((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc)) * 0.9d));
@@ -338,7 +337,7 @@ namespace Oblador.AnalogCalibrator
             calcVzlin = (Gf, Gpga, V0, dV0, Klin, Vexc) => (0.001 * (1000 * V0min / (Gf * G0) - (dV0 + V0) * (1 + Klin * V0min / Vexc) * Gpga));
 
             calcGf = (Gpga, G0, Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * G0 * Gpga));
-            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0max / Vexc))) * G0 * Gpga));
+            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc))) * G0 * Gpga));
 
             calcGpgaG0 = (Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * 0.9d));
             calcGpgaG0lin = (Vd, V0, dV0, Klin, Vexc) => (1000 * Math.Abs(V0max - V0min) / (((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc)) * 0.9d));
@@ -409,7 +408,7 @@ namespace Oblador.AnalogCalibrator
             calcVzlin = (Gf, Gpga, V0, dV0, Klin, Vexc) => (0.001 * (1000 * V0min / (Gf * G0) - (dV0 + V0) * (1 + Klin * V0min / Vexc) * Gpga));
 
             calcGf = (Gpga, G0, Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * G0 * Gpga));
-            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0max / Vexc))) * G0 * Gpga));
+            calcGflin = (Gpga, G0, Vd, dV0, V0, Klin, Vexc) => (1000d * Math.Abs(V0max - V0min) / ((((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc))) * G0 * Gpga));
 
             calcGpgaG0 = (Vd) => (1000d * Math.Abs(V0max - V0min) / (Vd * 0.9d));
             calcGpgaG0lin = (Vd, V0, dV0, Klin, Vexc) => (1000 * Math.Abs(V0max - V0min) / (((Vd + V0 + dV0) * (1 + Klin * V0max / Vexc) - (V0 + dV0) * (1 + Klin * V0min / Vexc)) * 0.9d));

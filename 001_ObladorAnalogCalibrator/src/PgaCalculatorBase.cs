@@ -672,8 +672,8 @@ namespace Oblador.AnalogCalibrator
                 case Oblador.PGASensor.Registers.GO.Set4d5: tempG0 = 4.5; break;
                 case Oblador.PGASensor.Registers.GO.Set6: tempG0 = 6; break;
                 case Oblador.PGASensor.Registers.GO.Set9: tempG0 = 9; break;
-                // With Set1, G0 becomes NaN and is passed on to calcdVz.
-                case Oblador.PGASensor.Registers.GO.Set1: tempG0 = double.NaN; break;
+                // Set1 is the unity setting.
+                case Oblador.PGASensor.Registers.GO.Set1: tempG0 = 1; break;
 		        default: throw new ApplicationException("Не задан G0 в Step2");
 	        }
 

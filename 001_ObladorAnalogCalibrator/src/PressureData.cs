@@ -37,15 +37,17 @@ internal class PressureData
             stop = 1;
         }
 
-        for (var j = 0; j < this.i; j += stop)
+        // Once the buffer has wrapped, every slot holds a reading.
+        var filled = this.datas[this.i] == null ? this.i : this.maxI;
+        for (var j = 0; j < filled; j += stop)
         {
             if (this.datas.Length > j && this.datas[j].dt >= measTime)
             {
                 for (var k = j; k > 0; k--)
                 {
-                    if (this.datas[j].dt <= measTime)
+                    if (this.datas[k].dt <= measTime)
                     {
-                        return this.datas[j].pressure;
+                        return this.datas[k].pressure;
                     }
                 }
             }

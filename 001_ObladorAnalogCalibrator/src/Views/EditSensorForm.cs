@@ -87,8 +87,7 @@ namespace Oblador.AnalogCalibrator.Views
                     return;
             }
 
-            // nelin is set on every successful parse, even when that kLin was rejected, so it can
-            // disagree with KLin.
+            // nelin is set together with KLin, only when that kLin passed the range check.
             sensor.Nelin = nelin;
             sensor.Reg3.EXEN = chbNelin.Checked;
 
@@ -101,8 +100,16 @@ namespace Oblador.AnalogCalibrator.Views
             sensor.Reg4.InputMux = chbInputMux.Checked;
 
             Cursor = Cursors.WaitCursor;
-            sensor.WriteAllChanges();
-            Cursor = Cursors.Default;
+            try
+            {
+                sensor.WriteAllChanges();
+                Cursor = Cursors.Default;
+            }
+            catch (Exception ee)
+            {
+                Cursor = Cursors.Default;
+                MessageBox.Show(ee.Message);
+            }
         }
 
         private void btnRecalcWriteTPoints_Click(object sender, EventArgs e)
@@ -136,18 +143,19 @@ namespace Oblador.AnalogCalibrator.Views
         {
             try
             {
-                nelin = decimal.Parse(tbNelin.Text);
+                var newNelin = decimal.Parse(tbNelin.Text);
                 // Converts percent to a fraction, e.g. 0.5 becomes 0.005.
-                var nelinPercent = (double) nelin/100;
+                var nelinPercent = (double) newNelin/100;
                 var koefScale = sensor.Reg3.EXS == EXS.x1 ? 0.83 : 0.52;
                 // Example with EXS x1, VRef 5, V0max 4.5, V0min 0.5 and nelin 0.5: 4*0.005*0.83*5
                 // = 0.083, divided by 4.0 - 0.05 = 3.95, gives kLin 0.02101.
                 double klin = 4*nelinPercent*koefScale*(double)sensor.VRef/(calc.V0max - calc.V0min - 2*nelinPercent*(calc.V0max + calc.V0min));
-                // Outside ±0.165, KLin keeps its previous value and the box turns red. A zero
-                // denominator gives infinity, which also lands here.
+                // Outside ±0.165, KLin and nelin keep their previous values and the box turns
+                // red. A zero denominator gives infinity, which also lands here.
                 if (klin > 0.165 || klin < -0.165)
-                    throw new Exception("Слишком большая нелинейность: " + nelin);
+                    throw new Exception("Слишком большая нелинейность: " + newNelin);
                 KLin = klin;
+                nelin = newNelin;
                 lbReg3Nelin.Text = "kLin: " + KLin.ToString("F5");
                 tbNelin.BackColor = SystemColors.Window;
             }
