@@ -46,7 +46,7 @@ namespace Oblador.AnalogCalibrator.Views
         private void DumpMemoryForm_Shown(object sender, EventArgs e)
         {
             if (dump == null)
-                dump = new MemoryStream(new byte[240]);
+                dump = new MemoryStream(new byte[Oblador.PGASensor.EepromData.EepromDataLength]);
             var br = new BinaryReader(dump);
             dump.Position = 0;
             int i = 0;
