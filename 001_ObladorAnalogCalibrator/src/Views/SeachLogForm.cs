@@ -17,7 +17,7 @@ namespace Oblador.AnalogCalibrator.Views
         private LogWorker lw;
         private readonly PgaSensor currentData = new PgaSensor(0);
         private readonly PgaSensor firstData = new PgaSensor(0);
-        private readonly List<LogWorkData> x;
+        private readonly List<LogWorkData> actions;
 
         public SeachLogForm(LogWorker lw, int numTp, int id, int state)
         {
@@ -25,10 +25,10 @@ namespace Oblador.AnalogCalibrator.Views
             this.state = state;
             this.lw = lw;
 
-            this.x = lw.getActionsByNumTp(numTp);
-            // Newest first: a later date sorts ahead, so x.First() below is the latest logged
+            this.actions = lw.getActionsByNumTp(numTp);
+            // Newest first: a later date sorts ahead, so actions.First() below is the latest logged
             // action. Equal dates keep no guaranteed order, since List.Sort is not stable.
-            this.x.Sort((d1, d2) =>
+            this.actions.Sort((d1, d2) =>
             {
                 if (d1.date > d2.date)
                 {
@@ -45,15 +45,15 @@ namespace Oblador.AnalogCalibrator.Views
 
             // The record with the given id becomes the fixed reference that every later view is
             // compared against. First() throws if no record for this numTp has that id.
-            this.firstData.RestoreFromString(this.x.Where(dd => dd.id == id).First().dSens);
+            this.firstData.RestoreFromString(this.actions.Where(dd => dd.id == id).First().dSens);
             // This runs before the reference is filtered out, so if the reference is itself the
             // newest record, the first view shows no differences. It throws on an empty list.
-            this.currentData.RestoreFromString(this.x.First().dSens);
+            this.currentData.RestoreFromString(this.actions.First().dSens);
 
             // The reference record is dropped from the grid, so a click can only select records
             // other than the reference.
-            this.x = this.x.Where(dd => dd.id != id).ToList();
-            this.dgvLog.DataSource = this.x;
+            this.actions = this.actions.Where(dd => dd.id != id).ToList();
+            this.dgvLog.DataSource = this.actions;
             // These names come from the columns generated from LogWorkData's members, in their
             // case (Mono's indexer is case-sensitive). A renamed member makes the indexer return
             // null and throws here.
@@ -168,10 +168,10 @@ namespace Oblador.AnalogCalibrator.Views
 
         private void dgvLog_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            // The id is read from the hidden Id column of the current row. The lookup uses x,
+            // The id is read from the hidden Id column of the current row. The lookup uses actions,
             // which never contains the reference, so firstData stays unchanged.
             var id = (int)this.dgvLog.Rows[this.dgvLog.CurrentRow.Index].Cells["Id"].Value;
-            this.currentData.RestoreFromString(this.x.Where(dd => dd.id == id).First().dSens);
+            this.currentData.RestoreFromString(this.actions.Where(dd => dd.id == id).First().dSens);
             this.ShowData();
         }
     }
