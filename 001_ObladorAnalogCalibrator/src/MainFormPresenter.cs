@@ -18,7 +18,7 @@ namespace Oblador.AnalogCalibrator {
         /// <summary>
         /// Decimal separator of the current culture, captured at construction.
         /// </summary>
-        string c;        
+        string decimalSeparator;        
           private static readonly ILog LOG = LogManager.GetLogger(typeof(MainFormPresenter));
         readonly LogWorker logWorker;
         readonly SensWorker sWorker;
@@ -83,7 +83,7 @@ namespace Oblador.AnalogCalibrator {
             // The grid is bound before any rows exist; rows are created per sensor in
             // SensorsCountChanged.
             View.RefreshCalibrateData(dt,1);
-           c = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+           decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
         }
 
         public LogWorker getLogWorker() {
@@ -334,10 +334,10 @@ namespace Oblador.AnalogCalibrator {
         /// picks the offset set, and any other value changes nothing except clearing the
         /// protocol-saved flag.
         /// </summary>
-        void fillTdata(int var) {
+        void fillTdata(int variant) {
             var s = sWorker.Current;
             s.isProtocolSave = false;
-            switch (var) {
+            switch (variant) {
                 case 0:                 
                     // Variant 0 example: middle Rtp 1000, U0 2, Um 10 gives low Rtp 500, U0 1, Um
                     // 11 and high Rtp 1500, U0 3, Um 9.
