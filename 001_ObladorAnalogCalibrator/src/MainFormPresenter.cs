@@ -230,7 +230,6 @@ namespace Oblador.AnalogCalibrator {
 
         private void Do(Action<BaseSensor_ns.ISensor> action,string caption,work wrk) {
             View.EndEdit();
-            bool igrm = View.IsGroupMode;
             ICalibrateARM arm = Factory.GetArm(View);    
             ProgressWorker pw = new ProgressWorker();
             pw.OwnerForm = View;
@@ -275,7 +274,7 @@ namespace Oblador.AnalogCalibrator {
                                             Thread.Sleep(Sets.Default.timeSwitchSensor);
                                             action(sens);
                                             View.Invoke((MethodInvoker)(() =>
-                                                View.RefreshCalibrateData(dt, (int)i)));
+                                                View.RefreshCalibrateData(dt, i)));
                                         }
                                         catch (Exception exp) {
                                             LOG.Error(exp.Message, exp);
@@ -296,7 +295,7 @@ namespace Oblador.AnalogCalibrator {
                                             LogWorkData ld = new LogWorkData();
                                             ld.w = wrk;
                                             ld.st = View.getStateT();
-                                            ld.sg = (stateG) (View.IsGroupMode ? 1 : 0);
+                                            ld.sg = View.IsGroupMode ? stateG.Group : stateG.Single;
                                             ld.tpNum = (int)sens.TpNumber;
                                             ld.dSens = sens.Serialize();
                                             ld.dCal = sens.tmpString;
@@ -678,10 +677,7 @@ namespace Oblador.AnalogCalibrator {
 
                     }
                     Thread.Sleep(100);
-                    // Taken by reference so the index is written into the stored log entry, not a
-                    // copy.
-                    ref BaseSensor_ns.LogPoint lp = ref sens.Log[tempIndex];
-                    lp.Index = sens.getTindex();
+                    sens.Log[tempIndex].Index = sens.getTindex();
                     sens.Log[tempIndex].GainAdjustmentDAC = sens.getGainDAC();
                     sens.tmpString = "Номер ТП: " + sens.TpNumber + "\nтип датчика: " +
 
