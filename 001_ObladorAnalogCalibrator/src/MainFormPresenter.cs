@@ -18,7 +18,7 @@ namespace Oblador.AnalogCalibrator {
         /// <summary>
         /// Decimal separator of the current culture, captured at construction.
         /// </summary>
-        string c;        
+        string decimalSeparator;        
           private static readonly ILog LOG = LogManager.GetLogger(typeof(MainFormPresenter));
         readonly LogWorker logWorker;
         readonly SensWorker sWorker;
@@ -83,7 +83,7 @@ namespace Oblador.AnalogCalibrator {
             // The grid is bound before any rows exist; rows are created per sensor in
             // SensorsCountChanged.
             View.RefreshCalibrateData(dt,1);
-           c = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+           decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
         }
 
         public LogWorker getLogWorker() {
@@ -230,7 +230,6 @@ namespace Oblador.AnalogCalibrator {
 
         private void Do(Action<BaseSensor_ns.ISensor> action,string caption,work wrk) {
             View.EndEdit();
-            bool igrm = View.IsGroupMode;
             ICalibrateARM arm = Factory.GetArm(View);    
             ProgressWorker pw = new ProgressWorker();
             pw.OwnerForm = View;
@@ -275,7 +274,7 @@ namespace Oblador.AnalogCalibrator {
                                             Thread.Sleep(Sets.Default.timeSwitchSensor);
                                             action(sens);
                                             View.Invoke((MethodInvoker)(() =>
-                                                View.RefreshCalibrateData(dt, (int)i)));
+                                                View.RefreshCalibrateData(dt, i)));
                                         }
                                         catch (Exception exp) {
                                             LOG.Error(exp.Message, exp);
@@ -296,7 +295,7 @@ namespace Oblador.AnalogCalibrator {
                                             LogWorkData ld = new LogWorkData();
                                             ld.w = wrk;
                                             ld.st = View.getStateT();
-                                            ld.sg = (stateG) (View.IsGroupMode ? 1 : 0);
+                                            ld.sg = View.IsGroupMode ? stateG.Group : stateG.Single;
                                             ld.tpNum = (int)sens.TpNumber;
                                             ld.dSens = sens.Serialize();
                                             ld.dCal = sens.tmpString;
@@ -334,10 +333,10 @@ namespace Oblador.AnalogCalibrator {
         /// picks the offset set, and any other value changes nothing except clearing the
         /// protocol-saved flag.
         /// </summary>
-        void fillTdata(int var) {
+        void fillTdata(int variant) {
             var s = sWorker.Current;
             s.isProtocolSave = false;
-            switch (var) {
+            switch (variant) {
                 case 0:                 
                     // Variant 0 example: middle Rtp 1000, U0 2, Um 10 gives low Rtp 500, U0 1, Um
                     // 11 and high Rtp 1500, U0 3, Um 9.
@@ -678,10 +677,7 @@ namespace Oblador.AnalogCalibrator {
 
                     }
                     Thread.Sleep(100);
-                    // Taken by reference so the index is written into the stored log entry, not a
-                    // copy.
-                    ref BaseSensor_ns.LogPoint lp = ref sens.Log[tempIndex];
-                    lp.Index = sens.getTindex();
+                    sens.Log[tempIndex].Index = sens.getTindex();
                     sens.Log[tempIndex].GainAdjustmentDAC = sens.getGainDAC();
                     sens.tmpString = "Номер ТП: " + sens.TpNumber + "\nтип датчика: " +
 
