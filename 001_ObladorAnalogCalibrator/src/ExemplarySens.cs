@@ -26,7 +26,7 @@ namespace Oblador.AnalogCalibrator
             didgSens.UnSetNetworkModeForAll();
             didgSens.ReadAttr();
             Thread.Sleep(100);
-            didgSens.MeasureDelay = (ushort) 100;
+            didgSens.MeasureDelay = 100;
             didgSens.StartPressureReading();
         }
 

@@ -30,8 +30,8 @@ namespace Oblador.AnalogCalibrator
             {
                 if (Arm.GetType() == typeof(Agilent34970ArmMeas))
                 {
-                    if (((Agilent34970ARM)Arm as Agilent34970ArmMeas).IsConnected)
-                        ((Agilent34970ARM)Arm as Agilent34970ArmMeas).DisConnect(); 
+                    if ((Arm as Agilent34970ArmMeas).IsConnected)
+                        (Arm as Agilent34970ArmMeas).DisConnect(); 
                 }
             }
         }

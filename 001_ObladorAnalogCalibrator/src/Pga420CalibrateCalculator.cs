@@ -30,9 +30,9 @@ namespace Oblador.AnalogCalibrator
             // The output span divided by the V0 span: 16 / (3.30961 - 0.5767) = 16 / 2.73291 ≈
             // 5.8546.
             this.Kout = 5.8546;// (OUTmnom - OUT0nom) / (Gout.V[l] - Gout.V[0]);
-            this.reg3DefaultValue = (int)0x00000100U;	//0x100
-            this.reg4DefaultValue = (int)0x00007000U;	//0x7000
-            this.reg6DefaultValue = (int)0x0000040AU;	//0x40A
+            this.reg3DefaultValue = 0x00000100;	//0x100
+            this.reg4DefaultValue = 0x00007000;	//0x7000
+            this.reg6DefaultValue = 0x0000040A;	//0x40A
 
             this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR13;
 

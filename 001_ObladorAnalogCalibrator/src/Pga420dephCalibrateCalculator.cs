@@ -27,9 +27,9 @@ namespace Oblador.AnalogCalibrator
             // Check: 16 / (3.28322 - 0.55034) = 16 / 2.73288 ≈ 5.8546, so this value still matches
             // this window.
             this.Kout = 5.8546;// (OUTmnom - OUT0nom) / (Gout.V[l] - Gout.V[0]);
-            this.reg3DefaultValue = (int)0x00000100U;	//0x100
-            this.reg4DefaultValue = (int)0x00007000U;	//0x7000
-            this.reg6DefaultValue = (int)0x0000040AU;	//0x40A
+            this.reg3DefaultValue = 0x00000100;	//0x100
+            this.reg4DefaultValue = 0x00007000;	//0x7000
+            this.reg6DefaultValue = 0x0000040A;	//0x40A
 
             this.DeviceType = BaseSensor_ns.DeviceType.OBLADOR13_deph;
 
