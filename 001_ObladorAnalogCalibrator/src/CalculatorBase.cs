@@ -91,8 +91,7 @@ namespace Oblador.AnalogCalibrator
                     a[i, j] = Math.Pow(x[i], j);
                 }
             }
-            var leastSquares1 = new LeastSquares(y, a);
-            return leastSquares1.Coefficients;
+            return new LeastSquares(y, a).Coefficients;
         }
 
         /// <summary>
