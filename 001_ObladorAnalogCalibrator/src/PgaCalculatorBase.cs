@@ -14,19 +14,19 @@ namespace Oblador.AnalogCalibrator
         protected delegate double CalcVz(double Gf, double Gpga, double V0, double dV0);
         protected delegate double CalcdVz(double Gf, double G0);
         protected delegate double CalcGf(double Gpga, double G0, double Vd);
-        protected delegate double Calc1(double Vd);
+        protected delegate double CalcGpgaG0(double Vd);
         protected delegate double CalcVzlin(double Gf, double Gpga, double V0, double dV0, double Klin, double Vexc);
         protected delegate double CalcGflin(double Gpga, double G0, double Vd, double dV0, double V0, double Klin, double Vexc);
-        protected delegate double Calc5(double Vd, double V0, double dV0, double Klin, double Vexc);
+        protected delegate double CalcGpgaG0lin(double Vd, double V0, double dV0, double Klin, double Vexc);
 
         protected CalcVz calcVz;
         protected CalcdVz calcdVz;
         protected CalcGf calcGf;
-        protected Calc1 calcGpgaG0;
+        protected CalcGpgaG0 calcGpgaG0;
 
         protected CalcVzlin calcVzlin;
         protected CalcGflin calcGflin;
-        protected Calc5 calcGpgaG0lin;
+        protected CalcGpgaG0lin calcGpgaG0lin;
 
         protected int calcTempPointCalc;
 
