@@ -199,9 +199,9 @@ namespace Oblador.AnalogCalibrator
             LOG.Info("Первые испытания Rt - " + ArrayToString(from i in PGAout.FirstTestData select (double)i.Rtp));
 
             double[] udsCurr = new double[3];
-            double[] calc1 = new double[3];
+            double[] Vd = new double[3];
             double[] Gf = new double[3];
-            double[] result2 = new double[3];
+            double[] Vz = new double[3];
 
             double gpga = double.NaN;
             double GFo = double.NaN;
@@ -214,7 +214,7 @@ namespace Oblador.AnalogCalibrator
                 // This scales the reading to the excitation and the Rt divider. For example, U0 =
                 // 10, Vexc = 5, Rtp = 1000 and Rt = 1000 give 10*5*1000/(5*2000) = 5.
                 udsCurr[i] = inRow.U0 * Vexc * inRow.Rtp / (5 * (inRow.Rtp + Rt));
-                calc1[i] = inRow.Ud * Vexc * inRow.Rtp / (5 * (inRow.Rtp + Rt));
+                Vd[i] = inRow.Ud * Vexc * inRow.Rtp / (5 * (inRow.Rtp + Rt));
 
                 if (PGAout.useNelin && isCanNelin)
                 {
@@ -236,11 +236,11 @@ namespace Oblador.AnalogCalibrator
                     {
                         // The total gain GFo is taken from the first processed point (index 2)
                         // only. Every later regain of gpga or G0 divides this same GFo.
-                        GFo = calcGpgaG0lin(calc1[i], udsCurr[i], 0, Klin, Vexc);
+                        GFo = calcGpgaG0lin(Vd[i], udsCurr[i], 0, Klin, Vexc);
                     }
                     else
                     {
-                        GFo = calcGpgaG0(calc1[i]);
+                        GFo = calcGpgaG0(Vd[i]);
                     }
 
                     if (double.IsInfinity(GFo) || double.IsNaN(GFo))
@@ -267,21 +267,21 @@ namespace Oblador.AnalogCalibrator
 
                 if (PGAout.useNelin && isCanNelin)
                 {
-                    Gf[i] = calcGflin(gpga, G0, calc1[i], 0, udsCurr[i], Klin, Vexc);
-                    result2[i] = calcVzlin(Gf[i], gpga, udsCurr[i], dV0, Klin, Vexc);
+                    Gf[i] = calcGflin(gpga, G0, Vd[i], 0, udsCurr[i], Klin, Vexc);
+                    Vz[i] = calcVzlin(Gf[i], gpga, udsCurr[i], dV0, Klin, Vexc);
                 }
                 else
                 {
-                    Gf[i] = calcGf(gpga, G0, calc1[i]);
-                    result2[i] = calcVz(Gf[i], gpga, udsCurr[i], dV0);
+                    Gf[i] = calcGf(gpga, G0, Vd[i]);
+                    Vz[i] = calcVz(Gf[i], gpga, udsCurr[i], dV0);
                 }
             }
 
             LOG.Info("V0 - " + ArrayToString(udsCurr));
-            LOG.Info("Vd - " + ArrayToString(calc1));
+            LOG.Info("Vd - " + ArrayToString(Vd));
             LOG.Info("Gpga - " + gpga.ToString());
             LOG.Info("Gf - " + ArrayToString(Gf));
-            LOG.Info("Vz - " + ArrayToString(result2));
+            LOG.Info("Vz - " + ArrayToString(Vz));
 
             // Every fine gain must lie strictly between 0.33 and 1. The bounds themselves are
             // rejected.
@@ -296,7 +296,7 @@ namespace Oblador.AnalogCalibrator
 
             int counterFineCorrection = 0;
             //корректируем грубо параметры датчика
-            while (!result2.All(v => v >= Vzmin && v <= Vzmax))
+            while (!Vz.All(v => v >= Vzmin && v <= Vzmax))
             {
                 // Корректировка V0
                 // База 0.85 от максимального значения заложена в многих функциях
@@ -306,16 +306,16 @@ namespace Oblador.AnalogCalibrator
                 {
                     // The first temperature found out of range decides the direction of the shift
                     // for all three. The break stops any later temperature from overriding it.
-                    if (result2[i] > Vzmax * 0.85)
+                    if (Vz[i] > Vzmax * 0.85)
                     {
                         for (int j = 0; j < 3; ++j)
-                            dV0s[j] = -1000 * (Vzmax * 0.85 - result2[j]) / gpga;
+                            dV0s[j] = -1000 * (Vzmax * 0.85 - Vz[j]) / gpga;
                         break;
                     }
-                    else if (result2[i] < Vzmin)
+                    else if (Vz[i] < Vzmin)
                     {
                         for (int j = 0; j < 3; ++j)
-                            dV0s[j] = 1000 * (result2[j] - Vzmin) / gpga;
+                            dV0s[j] = 1000 * (Vz[j] - Vzmin) / gpga;
                         break;
                     }
                 }
@@ -334,18 +334,18 @@ namespace Oblador.AnalogCalibrator
                 {
                     for (int i = 0; i < 3; ++i)
                     {
-                        result2[i] = calcVzlin(Gf[i], gpga, udsCurr[i], dV0, Klin, Vexc);
+                        Vz[i] = calcVzlin(Gf[i], gpga, udsCurr[i], dV0, Klin, Vexc);
                     }
                 }
                 else
                 {
                     for (int i = 0; i < 3; ++i)
                     {
-                        result2[i] = calcVz(Gf[i], gpga, udsCurr[i], dV0);
+                        Vz[i] = calcVz(Gf[i], gpga, udsCurr[i], dV0);
                     }
                 }
 
-                LOG.Info("Vz - " + ArrayToString(result2));
+                LOG.Info("Vz - " + ArrayToString(Vz));
                 if (/*счетчик попыток корректировки достиг предела*/ counterFineCorrection >= 5)
                     throw new Exception("Не получается корректно расчитать Vz на одной из температур");
             }
@@ -368,7 +368,7 @@ namespace Oblador.AnalogCalibrator
                     // First check: the input stage must stay 0.1 below Vsa. When it does not, GL
                     // is stepped one level down the ladder and G0 is recomputed from GFo, so the
                     // product still tracks GFo.
-                    if (((udsCurr[i] + calc1[i] + dV0s[i]) * 0.001 * gpga + result2[i]) > Vsa - 0.1)
+                    if (((udsCurr[i] + Vd[i] + dV0s[i]) * 0.001 * gpga + Vz[i]) > Vsa - 0.1)
                     {
                         // Сначала уменьшаем Gpga, если дошли до предела Gpga, то пошли на изменение G0, если G0 и Gpga не смогло разрешить проблему вывалились с ошибкой
                         if (gpga > 120)
@@ -413,16 +413,16 @@ namespace Oblador.AnalogCalibrator
                         {
                             for (int j = 0; j < 3; ++j)
                             {
-                                Gf[j] = calcGflin(gpga, G0, calc1[j], 0, udsCurr[j], Klin, Vexc);
-                                result2[j] = calcVzlin(Gf[j], gpga, udsCurr[j], dV0, Klin, Vexc);
+                                Gf[j] = calcGflin(gpga, G0, Vd[j], 0, udsCurr[j], Klin, Vexc);
+                                Vz[j] = calcVzlin(Gf[j], gpga, udsCurr[j], dV0, Klin, Vexc);
                             }
                         }
                         else
                         {
                             for (int j = 0; j < 3; ++j)
                             {
-                                Gf[j] = calcGf(gpga, G0, calc1[j]);
-                                result2[j] = calcVz(Gf[j], gpga, udsCurr[j], dV0);
+                                Gf[j] = calcGf(gpga, G0, Vd[j]);
+                                Vz[j] = calcVz(Gf[j], gpga, udsCurr[j], dV0);
                             }
                         }
                         i1 = i1 + 1;
@@ -434,7 +434,7 @@ namespace Oblador.AnalogCalibrator
                 for (int i = 0; i < 3; ++i)
                 {
                     //перерасчет если вышли за предел
-                    if ((((udsCurr[i] + calc1[i] + dV0s[i]) * 0.001 * gpga + result2[i]) * Gf[i]) > Vsa - 1.5)
+                    if ((((udsCurr[i] + Vd[i] + dV0s[i]) * 0.001 * gpga + Vz[i]) * Gf[i]) > Vsa - 1.5)
                     {
                         // A G0 below 2 (the G0 = 1 case) cannot be stepped up, so it fails here.
                         if (G0 < 2)//если G0 меньше своего минимума, то вывали с ошибкой, датчик не настроился 
@@ -480,16 +480,16 @@ namespace Oblador.AnalogCalibrator
                         {
                             for (int j = 0; j < 3; ++j)
                             {
-                                Gf[j] = calcGflin(gpga, G0, calc1[j], 0, udsCurr[j], Klin, Vexc);
-                                result2[j] = calcVzlin(Gf[j], gpga, udsCurr[j], dV0, Klin, Vexc);
+                                Gf[j] = calcGflin(gpga, G0, Vd[j], 0, udsCurr[j], Klin, Vexc);
+                                Vz[j] = calcVzlin(Gf[j], gpga, udsCurr[j], dV0, Klin, Vexc);
                             }
                         }
                         else
                         {
                             for (int j = 0; j < 3; ++j)
                             {
-                                Gf[j] = calcGf(gpga, G0, calc1[j]);
-                                result2[j] = calcVz(Gf[j], gpga, udsCurr[j], dV0);
+                                Gf[j] = calcGf(gpga, G0, Vd[j]);
+                                Vz[j] = calcVz(Gf[j], gpga, udsCurr[j], dV0);
                             }
                         }
                         i1 = i1 + 1;
@@ -524,7 +524,7 @@ namespace Oblador.AnalogCalibrator
                 // The temperature index is the ADC code of Vrt. For example, Vrt = 2, gain 1, 11
                 // bits and Vexc = 4 give 2*1*2048/4 = 1024.
                 PGAout.Log[i].Index = (ushort)Math.Round(Vrt[i] * calcGadcT * Math.Pow(2, calcBits(PGAout.Reg6)) / Vexc);
-                PGAout.Log[i].ZeroAdjustmentDAC = Oblador.PGASensor.Registers.Register1.GetZeroDac(result2[i] , Vref);
+                PGAout.Log[i].ZeroAdjustmentDAC = Oblador.PGASensor.Registers.Register1.GetZeroDac(Vz[i] , Vref);
                 PGAout.Log[i].GainAdjustmentDAC = Oblador.PGASensor.Registers.Register2.GetGainDac(Gf[i]);
                 PGAout.Log[i].SetNull = false;
                 PGAout.Log[i].SetRange = false;
