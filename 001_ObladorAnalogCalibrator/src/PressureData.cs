@@ -31,15 +31,15 @@ internal class PressureData
     public double get(DateTime measTime)
     {
         // Coarse search step: 2097151 / 500 = 4194 slots per jump, floored at 1 for small buffers.
-        var stop = this.datas.Length / 500;
-        if (stop == 0)
+        var step = this.datas.Length / 500;
+        if (step == 0)
         {
-            stop = 1;
+            step = 1;
         }
 
         // Once the buffer has wrapped, every slot holds a reading.
         var filled = this.datas[this.i] == null ? this.i : this.maxI;
-        for (var j = 0; j < filled; j += stop)
+        for (var j = 0; j < filled; j += step)
         {
             if (this.datas.Length > j && this.datas[j].dt >= measTime)
             {
