@@ -628,7 +628,7 @@ namespace Oblador.AnalogCalibrator
 
             //Регистр устанавливает новое значения усиления
 
-            PGAout.Reg2.GainDAC = (PGAout.Log[tempEvent].GainAdjustmentDAC) = Oblador.PGASensor.Registers.Register2.GetGainDac(tempRealGf);
+            PGAout.Reg2.GainDAC = PGAout.Log[tempEvent].GainAdjustmentDAC = Oblador.PGASensor.Registers.Register2.GetGainDac(tempRealGf);
             // The same code goes to both the live register and the log for this temperature.
             sb.Append("3. новый GainDAC:" + PGAout.Reg2.GainDAC.ToString() + "\n");
             CalcPoints(PGAout, calcTempPointCalc);
