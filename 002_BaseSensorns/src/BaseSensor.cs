@@ -35,7 +35,7 @@ namespace BaseSensor_ns
                         new FirstTestDataRow(0),
                         new FirstTestDataRow(1),
                         new FirstTestDataRow(2)
-                    }; ;
+                    };
         }
 
         #region Свойства
@@ -204,9 +204,9 @@ namespace BaseSensor_ns
             return memory.Serialize();
         }
 
-        public void RestoreFromString(string obj)
+        public void RestoreFromString(string data)
         {
-            memory.RestoreFromString(obj);
+            memory.RestoreFromString(data);
         }
 
         public Stream dumpMemory()
@@ -290,9 +290,9 @@ namespace BaseSensor_ns
                 for (int i = 0; i < 3; i++)
                 {
                     // Ud must be captured before U0 is overwritten, because Ud depends on U0.
-                    float xInit = FirstTestData[i].Ud;
-                    FirstTestData[i].U0 = (float)(xInit * (zero[i] - 1) + FirstTestData[i].U0);
-                    FirstTestData[i].Um = (float)(xInit * d[i] + FirstTestData[i].U0);
+                    float ud = FirstTestData[i].Ud;
+                    FirstTestData[i].U0 = (float)(ud * (zero[i] - 1) + FirstTestData[i].U0);
+                    FirstTestData[i].Um = (float)(ud * d[i] + FirstTestData[i].U0);
                 }
             }
             else
@@ -395,7 +395,7 @@ namespace BaseSensor_ns
         /// </summary>
         public ushort readZeroDAC()
         {
-            originalZeroDAC = (memory.readZeroDAC());
+            originalZeroDAC = memory.readZeroDAC();
             return originalZeroDAC;
         }
 

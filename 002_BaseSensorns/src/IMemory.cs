@@ -68,6 +68,6 @@ namespace BaseSensor_ns
         void ClearMemory();
         Stream dumpMemory();
         string Serialize();
-        void RestoreFromString(string obj);
+        void RestoreFromString(string data);
     }
 }

@@ -241,6 +241,6 @@ namespace BaseSensor_ns
 
         string Serialize();
 
-        void RestoreFromString(string obj);
+        void RestoreFromString(string data);
     }
 }
