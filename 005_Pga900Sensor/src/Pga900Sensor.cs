@@ -40,7 +40,7 @@ namespace Pga900Sensor
         /// Creating a sensor from stored data is not supported, so an instance can only come from
         /// the index constructor.
         /// </summary>
-        public BaseSensor_ns.ISensor createSensorWith(int index, uint serialNumber, string[] strA, string[] strB)
+        public ISensor createSensorWith(int index, uint serialNumber, string[] strA, string[] strB)
         {
             throw new NotImplementedException();
         }
@@ -228,8 +228,8 @@ namespace Pga900Sensor
         string ISensor.Serialize()
         { return base.Serialize(); }
 
-        void ISensor.RestoreFromString(string obj)
-        { base.RestoreFromString(obj); }
+        void ISensor.RestoreFromString(string data)
+        { base.RestoreFromString(data); }
         #endregion
     }
 }
