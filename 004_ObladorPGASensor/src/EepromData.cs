@@ -1071,18 +1071,18 @@ namespace Oblador.PGASensor
 			//действительная
 			ushort checkSum = CalcCheckSum(stream, 0, 12);
 			stream.Position = 14;
-			actual = (ushort)reader.ReadUInt16();
+			actual = reader.ReadUInt16();
 			if (checkSum != actual)
 			    throw new PgaEepromChecksumException(ChecksumType.Registers);
 			// EE operate time
 
 			checkSum = CalcCheckSum(stream, 0x10, 0x79);
 			stream.Position = 0x7A;
-			if (checkSum != (ushort)reader.ReadUInt16())
+			if (checkSum != reader.ReadUInt16())
 				throw new PgaEepromChecksumException(ChecksumType.TempPoints);
 			checkSum = CalcCheckSum(stream, 0x80, 0xA9);
 			stream.Position = 0xAA;
-			if (checkSum != (ushort)reader.ReadUInt16())
+			if (checkSum != reader.ReadUInt16())
 				throw new PgaEepromChecksumException(ChecksumType.LogAndTpNum);
 			// -----------
 			stream.Position = 0xac;
@@ -1106,7 +1106,7 @@ namespace Oblador.PGASensor
 			checkSum += reader.ReadUInt16(); //e2-e3
 			checkSum += reader.ReadUInt16(); //e4-e5
 			checkSum = (ushort)(0xffff - checkSum);
-			if (checkSum != (ushort)reader.ReadUInt16())
+			if (checkSum != reader.ReadUInt16())
 				throw new PgaEepromChecksumException(ChecksumType.UserData);
 		}
 
