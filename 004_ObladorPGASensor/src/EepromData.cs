@@ -1000,7 +1000,7 @@ namespace Oblador.PGASensor
             stream.Position = 0x7A;
             writer.Write(checkSum);
 
-            checkSum = CalcCheckSum(stream, 0x80, 0xA9);
+            checkSum = CalcCheckSum(stream, AuxDataPosition, 0xA9);
             stream.Position = 0xAA;
             writer.Write(checkSum);
 
@@ -1080,7 +1080,7 @@ namespace Oblador.PGASensor
 			stream.Position = 0x7A;
 			if (checkSum != reader.ReadUInt16())
 				throw new PgaEepromChecksumException(ChecksumType.TempPoints);
-			checkSum = CalcCheckSum(stream, 0x80, 0xA9);
+			checkSum = CalcCheckSum(stream, AuxDataPosition, 0xA9);
 			stream.Position = 0xAA;
 			if (checkSum != reader.ReadUInt16())
 				throw new PgaEepromChecksumException(ChecksumType.LogAndTpNum);
@@ -1152,7 +1152,7 @@ namespace Oblador.PGASensor
 			writer.Write(SerialNumber);
 			// The inverted encoding: 0 means preliminary calibration was done.
 			writer.Write(!PredvCalibr ? (ushort)0xffff : (ushort)0);
-			if (Log.Length != 4)
+			if (Log.Length != LogCount)
 				throw new PGAException("Неверная длинна лога");
 			for (int i = 0; i < Log.Length; i++)
 			{
@@ -1318,8 +1318,8 @@ namespace Oblador.PGASensor
 
                 // The uint at 0x80 is the TpNumber field, so a change of that number forces a full
                 // write.
-                newData.Position = 0x80;
-                originalStream.Position = 0x80;
+                newData.Position = AuxDataPosition;
+                originalStream.Position = AuxDataPosition;
 
                 uint newValue = newStream.ReadUInt32();
                 uint oldValue = oldStream.ReadUInt32();
@@ -1460,7 +1460,7 @@ namespace Oblador.PGASensor
             result.controlSum2calc = (UInt16)(0xffff - result.controlSum2calc);
 
             // 128
-            binaryData.Position = 128;
+            binaryData.Position = AuxDataPosition;
 
             result.controlSum3calc = 0;
             UInt16 firstBytes;

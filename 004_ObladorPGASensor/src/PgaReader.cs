@@ -154,7 +154,7 @@ namespace Oblador.PGASensor
         /// Fills addresses 0x00 to 0xEE with 0xFFFF, one word at a time.
         /// </summary>
         public void WriteEepromZero()        {
-            int lengh = 0xF0;
+            int lengh = EepromData.EepromDataLength;
             for (ushort i = 0; i < lengh; i += 2)
                 WriteToEEPROM(0xffff, i);
         }
