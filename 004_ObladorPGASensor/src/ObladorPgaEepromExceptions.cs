@@ -12,24 +12,24 @@ namespace Oblador.PGASensor
     public class PgaEepromFirstRegException : PgaEepromException
     {
         /// <summary>
-        /// The base constructor sets no message; Message is built from Reg and Count on each
+        /// The base constructor sets no message; Message is built from Reg and Index on each
         /// access.
         /// </summary>
-        public PgaEepromFirstRegException(ushort reg, byte count)
+        public PgaEepromFirstRegException(ushort reg, byte index)
         {
             Reg = reg;
-            Count = count;
+            Index = index;
         }
 
         public ushort Reg { get; private set; }
-        public byte Count { get; private set; }
+        public byte Index { get; private set; }
 
         public override string Message
         {
             get
             {
-                // Count is shown as the register number and the raw Reg value in parentheses.
-                return String.Format("Неверное значение первого регистра № {0} ({1})", Count, Reg);
+                // Index is shown as the register number and the raw Reg value in parentheses.
+                return String.Format("Неверное значение первого регистра № {0} ({1})", Index, Reg);
             }
         }
     }
