@@ -319,9 +319,9 @@ namespace Oblador.PGASensor
         /// malformed number or an index past the array length throws, wrapped in an Exception that
         /// carries only the inner message. Fields already assigned before the failure stay changed.
         /// </summary>
-        public void RestoreFromString(string obj)
+        public void RestoreFromString(string data)
         {
-            var pars = obj.Split(':');
+            var pars = data.Split(':');
 
             foreach (var ar in pars)
             {
