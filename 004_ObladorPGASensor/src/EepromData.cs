@@ -319,9 +319,9 @@ namespace Oblador.PGASensor
         /// malformed number or an index past the array length throws, wrapped in an Exception that
         /// carries only the inner message. Fields already assigned before the failure stay changed.
         /// </summary>
-        public void RestoreFromString(string obj)
+        public void RestoreFromString(string data)
         {
-            var pars = obj.Split(':');
+            var pars = data.Split(':');
 
             foreach (var ar in pars)
             {
@@ -1000,7 +1000,7 @@ namespace Oblador.PGASensor
             stream.Position = 0x7A;
             writer.Write(checkSum);
 
-            checkSum = CalcCheckSum(stream, 0x80, 0xA9);
+            checkSum = CalcCheckSum(stream, AuxDataPosition, 0xA9);
             stream.Position = 0xAA;
             writer.Write(checkSum);
 
@@ -1071,18 +1071,18 @@ namespace Oblador.PGASensor
 			//действительная
 			ushort checkSum = CalcCheckSum(stream, 0, 12);
 			stream.Position = 14;
-			actual = (ushort)reader.ReadUInt16();
+			actual = reader.ReadUInt16();
 			if (checkSum != actual)
 			    throw new PgaEepromChecksumException(ChecksumType.Registers);
 			// EE operate time
 
 			checkSum = CalcCheckSum(stream, 0x10, 0x79);
 			stream.Position = 0x7A;
-			if (checkSum != (ushort)reader.ReadUInt16())
+			if (checkSum != reader.ReadUInt16())
 				throw new PgaEepromChecksumException(ChecksumType.TempPoints);
-			checkSum = CalcCheckSum(stream, 0x80, 0xA9);
+			checkSum = CalcCheckSum(stream, AuxDataPosition, 0xA9);
 			stream.Position = 0xAA;
-			if (checkSum != (ushort)reader.ReadUInt16())
+			if (checkSum != reader.ReadUInt16())
 				throw new PgaEepromChecksumException(ChecksumType.LogAndTpNum);
 			// -----------
 			stream.Position = 0xac;
@@ -1106,7 +1106,7 @@ namespace Oblador.PGASensor
 			checkSum += reader.ReadUInt16(); //e2-e3
 			checkSum += reader.ReadUInt16(); //e4-e5
 			checkSum = (ushort)(0xffff - checkSum);
-			if (checkSum != (ushort)reader.ReadUInt16())
+			if (checkSum != reader.ReadUInt16())
 				throw new PgaEepromChecksumException(ChecksumType.UserData);
 		}
 
@@ -1152,7 +1152,7 @@ namespace Oblador.PGASensor
 			writer.Write(SerialNumber);
 			// The inverted encoding: 0 means preliminary calibration was done.
 			writer.Write(!PredvCalibr ? (ushort)0xffff : (ushort)0);
-			if (Log.Length != 4)
+			if (Log.Length != LogCount)
 				throw new PGAException("Неверная длинна лога");
 			for (int i = 0; i < Log.Length; i++)
 			{
@@ -1318,8 +1318,8 @@ namespace Oblador.PGASensor
 
                 // The uint at 0x80 is the TpNumber field, so a change of that number forces a full
                 // write.
-                newData.Position = 0x80;
-                originalStream.Position = 0x80;
+                newData.Position = AuxDataPosition;
+                originalStream.Position = AuxDataPosition;
 
                 uint newValue = newStream.ReadUInt32();
                 uint oldValue = oldStream.ReadUInt32();
@@ -1460,7 +1460,7 @@ namespace Oblador.PGASensor
             result.controlSum2calc = (UInt16)(0xffff - result.controlSum2calc);
 
             // 128
-            binaryData.Position = 128;
+            binaryData.Position = AuxDataPosition;
 
             result.controlSum3calc = 0;
             UInt16 firstBytes;
