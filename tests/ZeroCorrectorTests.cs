@@ -126,7 +126,7 @@ namespace PgaCalibrator.Tests
                 Assert.Equal("Последнее обнуление: " + Calibrated, Find("lbLastZero").Text);
                 Assert.Equal("Возможная корректировка нуля: -13.828 +16.596 В", Find("lbZeroCorrect").Text);
                 Assert.Equal("Текущая корректировка нуля: 0.200 В", Find("lbCurrentZeroCorrect").Text);
-                Assert.Equal(0.5, form.getOUT0nomReal); // the MIDA15-052 calculator was chosen
+                Assert.Equal(0.5, form.OUT0nomReal); // the MIDA15-052 calculator was chosen
             }
         }
 

@@ -137,7 +137,7 @@ namespace CorrectZeroPGAU
     /// <summary>
     /// Gets or sets the OUT 0 nom real.
     /// </summary>
-    public double getOUT0nomReal { get; set; }
+    public double OUT0nomReal { get; set; }
 
     #endregion
 
@@ -559,10 +559,10 @@ namespace CorrectZeroPGAU
       double result;
       if (double.TryParse(this.tbtVsa.Text, out result))
       {
-        // The suggested target follows the entered supply. For example, getOUT0nomReal 0.5 and a
+        // The suggested target follows the entered supply. For example, OUT0nomReal 0.5 and a
         // supply of 4.8 give 0.5 / 5 * 4.8 = 0.48. Text that does not parse leaves tbNecessary
         // unchanged.
-        this.tbNecessary.Text = (this.getOUT0nomReal / 5 * double.Parse(this.tbtVsa.Text)).ToString();
+        this.tbNecessary.Text = (this.OUT0nomReal / 5 * double.Parse(this.tbtVsa.Text)).ToString();
       }
     }
 

@@ -189,7 +189,7 @@ namespace CorrectZeroPGAU
                     new Pga13_0545V_CalibrateCalculator(),
                     new ErrorCalc()
                 });
-                View.getOUT0nomReal = calc.OUT0nomReal;
+                View.OUT0nomReal = calc.OUT0nomReal;
                 // The casts throw if the chosen calculator does not derive from PgaCalculatorBase.
                 Properties.Settings.Default.Voltage = (float) (((PgaCalculatorBase)(calc)).VSA);
                 Properties.Settings.Default.Proporc = ((PgaCalculatorBase)calc).isProporc;
