@@ -1,5 +1,5 @@
 -- Database SensorData: the EEPROM image of each sensor, saved after the preliminary calculation
--- and after each calibration (PGA309SensorRecord in 004_ObladorPGASensor).
+-- and after each calibration (PGA309SensorRecord in ObladorPGASensor).
 CREATE TABLE PgaEepromData (
     Id INTEGER PRIMARY KEY AUTOINCREMENT,
     DateTime DATETIME NOT NULL DEFAULT (datetime('now', 'localtime')),

@@ -1,5 +1,5 @@
 /* Stands in for the PGA309 sensor chip at the end of the serial link that PgaReader
- * (004_ObladorPGASensor/src/PgaReader.cs) talks to. It opens a pty, links LINK_PATH to its
+ * (ObladorPGASensor/src/PgaReader.cs) talks to. It opens a pty, links LINK_PATH to its
  * slave end (open that as the port) and answers PgaReader's protocol on the master end:
  *   55 01 n      select PGA register n (0..8)        55 04 lo hi  write the selected register
  *   55 10        read it: 55 10 lo hi                55 02 lo hi  set the EEPROM byte address
